@@ -39,7 +39,7 @@ namespace VL.AppServices
 
         public static void RegisterPath(IVLFactory factory, string path, string name) => factory.RegisterPath(name, path);
 
-        /// <summary>Reads a pin value serialized as text: enums by name, numbers, vectors and colours as comma-separated floats.</summary>
+        /// <summary>Reads a pin value serialized as text: enums by name, numbers, vectors and colours as comma-separated floats, other types through a constructor taking the text.</summary>
         public static T Deserialize<T>(string text, bool isXml, string documentId, string persistentId)
             => (T)Deserialize(typeof(T), text);
 
@@ -51,6 +51,8 @@ namespace VL.AppServices
                 return text;
             if (type == typeof(bool))
                 return bool.Parse(text);
+            if (type.GetConstructor(new[] { typeof(string) }) is { } fromText)
+                return fromText.Invoke(new object[] { text });
             var f = text.Split(',').Select(s => float.Parse(s.Trim(), CultureInfo.InvariantCulture)).ToArray();
             if (type == typeof(float))
                 return f[0];

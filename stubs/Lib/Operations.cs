@@ -29,6 +29,18 @@ namespace _CoreLibBasics_.Primitive.Float32
     {
         public static void OperatorLess(float input, float input2, out bool result) => result = input < input2;
         public static void OperatorMinus(float input, float input2, out float output) => output = input - input2;
+        public static void OperatorPlus(float input, float input2, out float output) => output = input + input2;
+        public static void OperatorMultiply(float input, float input2, out float output) => output = input * input2;
+        public static void OperatorDivide(float input, float input2, out float output) => output = input / input2;
+        public static void OperatorGreater(float input, float input2, out bool result) => result = input > input2;
+    }
+}
+
+namespace _CoreLibBasics_.Primitive.Integer32
+{
+    public static partial class _Operations_
+    {
+        public static void OperatorGreater(int input, int input2, out bool result) => result = input > input2;
     }
 }
 
@@ -80,6 +92,9 @@ namespace _VL_Collections_.Collections.Spread
     public static partial class _Operations_
     {
         public static Spread<T> CreateDefault<T>() => Spread<T>.Empty;
+
+        /// <summary>The pin group's spread as it is, an empty one for null.</summary>
+        public static void Cons<T>(Spread<T> input, out Spread<T> output) => output = input ?? Spread<T>.Empty;
     }
 }
 
