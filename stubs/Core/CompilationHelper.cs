@@ -5,8 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Xml.Linq;
 using Stride.Core.Mathematics;
 using VL.Core;
+using VL.Lib.Collections;
 
 namespace VL.AppServices
 {
@@ -39,12 +41,27 @@ namespace VL.AppServices
 
         public static void RegisterPath(IVLFactory factory, string path, string name) => factory.RegisterPath(name, path);
 
-        /// <summary>Reads a pin value serialized as text: enums by name, numbers, vectors and colours as comma-separated floats, other types through a constructor taking the text.</summary>
+        /// <summary>Reads a pin value serialized as text: enums by name, numbers, vectors and colours as comma-separated floats, spreads as comma-separated items or as the Item elements of XML, other types through a constructor taking the text.</summary>
         public static T Deserialize<T>(string text, bool isXml, string documentId, string persistentId)
-            => (T)Deserialize(typeof(T), text);
+            => (T)(isXml ? FromXml(typeof(T), XElement.Parse(text)) : Deserialize(typeof(T), text));
+
+        private static object FromXml(Type type, XElement value)
+            => IsSpread(type) ? ToSpread(type, value.Elements().Select(item => FromXml(type.GenericTypeArguments[0], item))) : Deserialize(type, value.Value);
+
+        private static bool IsSpread(Type type) => type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Spread<>);
+
+        private static object ToSpread(Type type, IEnumerable<object> items)
+        {
+            var values = items.ToArray();
+            var array = Array.CreateInstance(type.GenericTypeArguments[0], values.Length);
+            Array.Copy(values, array, values.Length);
+            return typeof(Spread).GetMethod(nameof(Spread.Create)).MakeGenericMethod(type.GenericTypeArguments[0]).Invoke(null, new object[] { array });
+        }
 
         private static object Deserialize(Type type, string text)
         {
+            if (IsSpread(type))
+                return ToSpread(type, text.Split(',').Select(item => Deserialize(type.GenericTypeArguments[0], item.Trim())));
             if (type.IsEnum)
                 return Enum.Parse(type, text.Replace(" ", ""));
             if (type == typeof(string))

@@ -108,6 +108,102 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         }
 
         /// <summary>
+        /// Draws one filled box per index, for as many indices as the shortest of Transformations,
+        /// Colors, Active Axis and the anchors has: a rectangle of the stored size at the index's
+        /// anchor, in its colour highlighted by its activity, placed by its transformation.
+        /// </summary>
+        [Element(Name = "Update")]
+        [ShowCategory(true)]
+        [Smell(SymbolSmell.Advanced | SymbolSmell.Obsolete | SymbolSmell.Internal | SymbolSmell.Hidden)]
+        [return: Pin(Name = "State Output", IsState = true)]
+        public DrawScale_P Update([Pin(Name = "Transformations")] IEnumerable<Stride.Core.Mathematics.Matrix> Transformations_In, [Pin(Name = "Colors")] IEnumerable<Stride.Core.Mathematics.Color4> Colors_In, [Pin(Name = "Active Axis")] IEnumerable<float> Active_Axis_In, [SerializedDefaultValue("True", false)][Pin(Name = "Enabled")] bool Enabled_In, [Pin(Name = "Output")] out VL.Skia.ILayer Output_Out)
+        {
+            var context = __GetContext__();
+            var state = CompilationHelper.Restore<__EDQVjFWyzpfNVKrnssRN0V>(__if_P8qSlx6ZwnkPkrolqcZe5u, context);
+            VL.Skia.ILayer output;
+            // While disabled the state is kept as it is, so the boxes' nodes survive a switch off
+            // and on.
+            if (Enabled_In)
+            {
+                if (state is null)
+                {
+                    state = new __EDQVjFWyzpfNVKrnssRN0V() { __cp_Kq7seDrKYvKOxkaMhuoLet = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<VL.Skia.ILayer>() };
+                    state.__p_DtxfboZvOHAP534v8Za7vK = _VL_Skia_.Graphics.Skia.Group_Spectral_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "DtxfboZvOHAP534v8Za7vK"));
+                }
+                var anchors = __slot_B6t63oQibAvPwWYclSSkLN.AsSpan().GetEnumerator();
+                var transformations = Transformations_In.GetEnumerator();
+                var colors = Colors_In.GetEnumerator();
+                var activeAxis = Active_Axis_In.GetEnumerator();
+                var loop = !state.__loop_Lf0d5KIyAP8L3C0R7mdVbG.IsDefault ? state.__loop_Lf0d5KIyAP8L3C0R7mdVbG : new LifetimeManager(new List<object>());
+                var iterator = loop.GetIterator(context);
+                var builder = VL.Core.Utils.CollectionBuilders.GetBuilder<VL.Skia.ILayer>(state.__cp_Kq7seDrKYvKOxkaMhuoLet, 16);
+                VL.Lib.Collections.Spread<VL.Skia.ILayer> layers;
+                try
+                {
+                    while (anchors.MoveNext() && transformations.MoveNext() && colors.MoveNext() && activeAxis.MoveNext())
+                    {
+                        // An index reached for the first time gets its Rectangle, Fill and
+                        // Transform; the ones already there are reused.
+                        if (!iterator.MoveNext<__CSUyTFNdofYOWnWBV3d9JN>(out var item))
+                        {
+                            item = new __CSUyTFNdofYOWnWBV3d9JN();
+                            iterator.Add(item);
+                            item.__p_UhKQAc7GIyNOQ5jbOfuqXg = _VL_Skia_.Graphics.Skia.Layers.Rectangle_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "UhKQAc7GIyNOQ5jbOfuqXg"));
+                            item.__p_LO4yqTVckp4OLAeqkjvpc5 = _VL_Skia_.Graphics.Skia.Paint.Fill_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "LO4yqTVckp4OLAeqkjvpc5"));
+                            item.__p_S9p0bdNiXtnPyOo9m1fYtd = _VL_Skia_.Graphics.Skia.Transform.Transform_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "S9p0bdNiXtnPyOo9m1fYtd"));
+                        }
+                        _Operations_.Highlight(colors.Current, activeAxis.Current, out var color);
+                        var fill = item.__p_LO4yqTVckp4OLAeqkjvpc5.Update(__v_TvPBL0XtEB0Lx3MjzG6efn, color, null, out var paint);
+                        var rectangle = item.__p_UhKQAc7GIyNOQ5jbOfuqXg.Update(__v_GBrNAuIXauzMKwfYSjYYAG, __slot_GGt1FcmQMMTLsJR7KXkTjc, anchors.Current, paint, true, out var box);
+                        var transform = item.__p_S9p0bdNiXtnPyOo9m1fYtd.Update(box, transformations.Current, out var placedBox);
+                        if (context.IsImmutable)
+                        {
+                            if (!(object.Equals(fill, item.__p_LO4yqTVckp4OLAeqkjvpc5) && object.Equals(rectangle, item.__p_UhKQAc7GIyNOQ5jbOfuqXg) && object.Equals(transform, item.__p_S9p0bdNiXtnPyOo9m1fYtd)))
+                                item = new __CSUyTFNdofYOWnWBV3d9JN(item) { __p_LO4yqTVckp4OLAeqkjvpc5 = fill, __p_UhKQAc7GIyNOQ5jbOfuqXg = rectangle, __p_S9p0bdNiXtnPyOo9m1fYtd = transform };
+                        }
+                        else
+                        {
+                            item.__p_LO4yqTVckp4OLAeqkjvpc5 = fill;
+                            item.__p_UhKQAc7GIyNOQ5jbOfuqXg = rectangle;
+                            item.__p_S9p0bdNiXtnPyOo9m1fYtd = transform;
+                        }
+                        iterator.Update(item);
+                        builder.Add(placedBox);
+                    }
+                }
+                finally
+                {
+                    transformations.Dispose();
+                    colors.Dispose();
+                    activeAxis.Dispose();
+                    loop = iterator.Commit();
+                    layers = builder.Commit();
+                }
+                var group = state.__p_DtxfboZvOHAP534v8Za7vK.Update(layers, false, true, out output);
+                if (context.IsImmutable)
+                {
+                    if (!(loop == state.__loop_Lf0d5KIyAP8L3C0R7mdVbG && object.Equals(layers, state.__cp_Kq7seDrKYvKOxkaMhuoLet) && object.Equals(group, state.__p_DtxfboZvOHAP534v8Za7vK)))
+                        state = new __EDQVjFWyzpfNVKrnssRN0V(state) { __loop_Lf0d5KIyAP8L3C0R7mdVbG = loop, __cp_Kq7seDrKYvKOxkaMhuoLet = layers, __p_DtxfboZvOHAP534v8Za7vK = group };
+                }
+                else
+                {
+                    state.__loop_Lf0d5KIyAP8L3C0R7mdVbG = loop;
+                    state.__cp_Kq7seDrKYvKOxkaMhuoLet = layers;
+                    state.__p_DtxfboZvOHAP534v8Za7vK = group;
+                }
+            }
+            else
+            {
+                output = _VL_Skia_.Graphics.Skia.Layer._Operations_.CreateDefault();
+            }
+            Output_Out = output;
+            if (context.IsImmutable)
+                return object.Equals(state, __if_P8qSlx6ZwnkPkrolqcZe5u) ? this : new DrawScale_P(this) { __if_P8qSlx6ZwnkPkrolqcZe5u = state };
+            __if_P8qSlx6ZwnkPkrolqcZe5u = state;
+            return this;
+        }
+
+        /// <summary>
         /// Releases all resources associated with this object.
         /// </summary>
         public void Dispose()

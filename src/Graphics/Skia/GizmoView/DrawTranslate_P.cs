@@ -15,8 +15,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
     [global::System.Serializable]
     [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163338u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "VW9CX4XqpTlNofFzX5deXG", Name = "DrawTranslate")]
     [global::VL.Core.CompilerServices.NameAttribute("DrawTranslate")]
-    [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)8)]
-    public sealed class DrawTranslate_VW9CX4XqpTlNofFzX5deXG : global::VL.Core.PatchedObject, global::System.IDisposable
+    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)8)]
+    public sealed class DrawTranslate_P : global::VL.Core.PatchedObject, global::System.IDisposable
     {
         /// <summary>
         /// End point for the horizontal arrow. With PositiveXAnchor, the arrow spans x from -0.5 to
@@ -76,16 +76,16 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// Entry point for a new node. The instance gets a fresh identity and is then filled by
         /// __Create__.
         /// </summary>
-        [return: global::VL.Core.CompilerServices.PinAttribute("Output", (global::VL.Model.PinVisibility)0, true, (global::VL.Model.PinGroupKind)0, 0)]
+        [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "IZhJcIbfJo7MfX8PIgLnkg", Name = "Create")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)30)]
-        public static DrawTranslate_VW9CX4XqpTlNofFzX5deXG Create
+        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        public static DrawTranslate_P Create
         
-        ([global::VL.Core.CompilerServices.PinAttribute("Node Context", (global::VL.Model.PinVisibility)2, false, (global::VL.Model.PinGroupKind)0, 0)] VL.Core.NodeContext Node_Context) 
+        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)] VL.Core.NodeContext Node_Context) 
         {
             global::VL.Core.NodeContext context = Node_Context;
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG result = new DrawTranslate_VW9CX4XqpTlNofFzX5deXG(context, global::VL.Core.PatchedObject.NewIdentity());
+            DrawTranslate_P result = new DrawTranslate_P(context, global::VL.Core.PatchedObject.NewIdentity());
             return result.__Create__(Node_Context);
         }
         
@@ -93,15 +93,15 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// Default instance. Both line-point spreads are left at their default. If they hold no
         /// points, Update draws nothing.
         /// </summary>
-        [return: global::VL.Core.CompilerServices.PinAttribute("Output", (global::VL.Model.PinVisibility)0, true, (global::VL.Model.PinGroupKind)0, 0)]
+        [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)30)]
-        public static DrawTranslate_VW9CX4XqpTlNofFzX5deXG CreateDefault
+        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        public static DrawTranslate_P CreateDefault
         
         () 
         {
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG result = new DrawTranslate_VW9CX4XqpTlNofFzX5deXG(global::VL.Core.NodeContext.Default, global::VL.Core.PatchedObject.NewIdentity());
+            DrawTranslate_P result = new DrawTranslate_P(global::VL.Core.NodeContext.CurrentRoot, global::VL.Core.PatchedObject.NewIdentity());
             return result.__CreateDefault__();
         }
         
@@ -110,12 +110,12 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// line-point spreads. In an immutable context it returns a new instance only when its
         /// state actually changed.
         /// </summary>
-        [return: global::VL.Core.CompilerServices.PinAttribute("State Output", (global::VL.Model.PinVisibility)0, true, (global::VL.Model.PinGroupKind)0, 0)]
+        [return: global::VL.Core.Import.PinAttribute(Name = "State Output", IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "SgLs6knsl0MLTH28UHHwGN", Name = "Update")]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)30)]
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG Update
+        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        public DrawTranslate_P Update
         
-        ([global::VL.Core.CompilerServices.PinAttribute("Transformations", (global::VL.Model.PinVisibility)0, false, (global::VL.Model.PinGroupKind)0, 0)] global::System.Collections.Generic.IEnumerable<Matrix> Transformations_In, [global::VL.Core.CompilerServices.PinAttribute("Colors", (global::VL.Model.PinVisibility)0, false, (global::VL.Model.PinGroupKind)0, 0)] global::System.Collections.Generic.IEnumerable<Color4> Colors_In, [global::VL.Core.CompilerServices.PinAttribute("Active Axis", (global::VL.Model.PinVisibility)0, false, (global::VL.Model.PinGroupKind)0, 0)] global::System.Collections.Generic.IEnumerable<float> Active_Axis_In, [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] [global::VL.Core.CompilerServices.PinAttribute("Enabled", (global::VL.Model.PinVisibility)0, false, (global::VL.Model.PinGroupKind)0, 0)] bool Enabled_In, [global::VL.Core.CompilerServices.PinAttribute("Output", (global::VL.Model.PinVisibility)0, false, (global::VL.Model.PinGroupKind)0, 0)] out global::VL.Skia.ILayer Output_Out) 
+        ([global::VL.Core.Import.PinAttribute(Name = "Transformations")] global::System.Collections.Generic.IEnumerable<Matrix> Transformations_In, [global::VL.Core.Import.PinAttribute(Name = "Colors")] global::System.Collections.Generic.IEnumerable<Color4> Colors_In, [global::VL.Core.Import.PinAttribute(Name = "Active Axis")] global::System.Collections.Generic.IEnumerable<float> Active_Axis_In, [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] [global::VL.Core.Import.PinAttribute(Name = "Enabled")] bool Enabled_In, [global::VL.Core.Import.PinAttribute(Name = "Output")] out global::VL.Skia.ILayer Output_Out) 
         {
             var nodeContext = __GetContext__();
             global::VL.Lib.Collections.Spread<Vector2> linePointsA = this.LinePointsA;
@@ -123,8 +123,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             VL.Skia.ILayer output;
             // The state is null on the first call after creation. Everything needed for the loop
             // is created lazily below.
-            _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.LoopState? loopState = global::VL.AppServices.CompilationHelper.Restore<_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.LoopState>(State, nodeContext);
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG __instance__ = default;
+            _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState? loopState = global::VL.AppServices.CompilationHelper.Restore<_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState>(State, nodeContext);
+            DrawTranslate_P __instance__ = default;
             // When disabled, the stored state is neither rebuilt nor disposed. Only the output is
             // replaced.
             if (Enabled_In)
@@ -133,12 +133,12 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 {
                     // The group node is created once and reused on later calls, so only the layers
                     // it receives change per frame.
-                    loopState = new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.LoopState
+                    loopState = new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState
                     {
                         CollectedLayers = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<ILayer>()
                     };
                 
-                    _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g groupLayer = _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "QdCvkcL5HdLEoAIf7Moo3D", 163389u));
+                    _VL_Skia_.Graphics.Skia.Group_Spectral_P groupLayer = _VL_Skia_.Graphics.Skia.Group_Spectral_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "QdCvkcL5HdLEoAIf7Moo3D"));
                 
                     loopState.GroupLayer = groupLayer;
                 }
@@ -150,8 +150,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 ReadOnlySpan<Vector2>.Enumerator Radius_From_In_1 = VL.Core.CompilerServices.CollectionExtensions.AsSpan<Vector2>(linePointsB).GetEnumerator();
                 // Keeps one ItemState per loop index across calls. The same index therefore reuses
                 // the same stroke, arrow and transform nodes.
-                var __loop__4 = loopState.LoopLifetime ?? new VL.AppServices.CompilerServices.Intrinsics.ImmutableLifetimeManager(default(global::VL.Lib.Collections.Spread<object>));
-                VL.AppServices.CompilerServices.Intrinsics.ImmutableLifetimeManager.Iterator __loop__enumerator4 = __loop__4.GetIterator(nodeContext);
+                var __loop__4 = loopState.LoopLifetime ?? new VL.AppServices.CompilerServices.Intrinsics.LifetimeManager(new System.Collections.Generic.List<object>());
+                VL.AppServices.CompilerServices.Intrinsics.LifetimeManager.Iterator __loop__enumerator4 = __loop__4.GetIterator(nodeContext);
                 // The previous collected spread is handed to the builder together with an initial
                 // capacity of 16.
                 VL.Core.Utils.CollectionBuilders.SpreadBuilder<ILayer> __spread_builder_5 = VL.Core.Utils.CollectionBuilders.GetBuilder<ILayer>(loopState.CollectedLayers, 16);
@@ -172,19 +172,19 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                         float i_Active_Axis_Item10 = i_Active_Axis_2.Current;
                         // A new ItemState and its three nodes are created only for an index that
                         // had none on the last call. Existing indices keep their nodes.
-                        if (!__loop__enumerator4.MoveNext<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.ItemState>(out var item))
+                        if (!__loop__enumerator4.MoveNext<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState>(out var item))
                         {
-                            __loop__enumerator4.Add(item = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.ItemState());
+                            __loop__enumerator4.Add(item = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState());
                         
-                            _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS arrowLayer = _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "Foid1uCFaLlPzMVrsNs9SN", 163364u));
+                            _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS arrowLayer = _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "Foid1uCFaLlPzMVrsNs9SN"));
                         
                             item.ArrowLayer = arrowLayer;
                         
-                            _VL_Skia_.Graphics.Skia.Transform.Transform_FwX2Jt8yhtVOKxyXSTS8pk transformLayer = _VL_Skia_.Graphics.Skia.Transform.Transform_FwX2Jt8yhtVOKxyXSTS8pk.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "CN161HZhCkLZR94oUEsJVb", 163373u));
+                            _VL_Skia_.Graphics.Skia.Transform.Transform_P transformLayer = _VL_Skia_.Graphics.Skia.Transform.Transform_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "CN161HZhCkLZR94oUEsJVb"));
                         
                             item.TransformLayer = transformLayer;
                         
-                            _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9 strokePaint = _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "TYfPrw1qzqiIn1pQ2FZyD8", 163377u));
+                            _VL_Skia_.Graphics.Skia.Paint.Stroke_P strokePaint = _VL_Skia_.Graphics.Skia.Paint.Stroke_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "TYfPrw1qzqiIn1pQ2FZyD8"));
                         
                             item.StrokePaint = strokePaint;
                         }
@@ -208,10 +208,10 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                         // kept, so equality checks further up still succeed.
                         if (nodeContext.IsImmutable)
                         {
-                            item = System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9>.Default.Equals(strokeNode, item.StrokePaint)
+                            item = System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Paint.Stroke_P>.Default.Equals(strokeNode, item.StrokePaint)
                                 && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS>.Default.Equals(arrowNode, item.ArrowLayer)
-                                && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Transform.Transform_FwX2Jt8yhtVOKxyXSTS8pk>.Default.Equals(transformNode, item.TransformLayer)
-                                ? item : new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.ItemState(item)
+                                && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Transform.Transform_P>.Default.Equals(transformNode, item.TransformLayer)
+                                ? item : new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState(item)
                             {
                                 StrokePaint = strokeNode,
                                 ArrowLayer = arrowNode,
@@ -262,11 +262,11 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 if (nodeContext.IsImmutable)
                 {
                     loopState = 
-                        System.Collections.Generic.EqualityComparer<VL.AppServices.CompilerServices.Intrinsics.ImmutableLifetimeManager>.Default.Equals(__loop__4, loopState.LoopLifetime)
+                        System.Collections.Generic.EqualityComparer<VL.AppServices.CompilerServices.Intrinsics.LifetimeManager?>.Default.Equals(__loop__4, loopState.LoopLifetime)
                         && System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<ILayer>>.Default.Equals(collectedLayers, loopState.CollectedLayers)
-                        && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g>.Default.Equals(groupNode, loopState.GroupLayer)
+                        && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Group_Spectral_P>.Default.Equals(groupNode, loopState.GroupLayer)
                             ? loopState
-                            : new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.LoopState(loopState)
+                            : new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState(loopState)
                             {
                                 LoopLifetime = __loop__4,
                                 
@@ -301,7 +301,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             {
                 __instance__ = System.Collections.Generic.EqualityComparer<object>.Default.Equals(loopState, this.State)
                     ? this
-                    : new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG(this)
+                    : new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P(this)
                     {
                         
                         State = loopState
@@ -316,11 +316,11 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             return __instance__;
         }
 
-        [return: global::VL.Core.CompilerServices.PinAttribute("Output", (global::VL.Model.PinVisibility)0, true, (global::VL.Model.PinGroupKind)0, 0)]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)30)]
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG __Create__
+        [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
+        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        public DrawTranslate_P __Create__
         
-        ([global::VL.Core.CompilerServices.PinAttribute("Node Context", (global::VL.Model.PinVisibility)2, false, (global::VL.Model.PinGroupKind)0, 0)] VL.Core.NodeContext Node_Context) 
+        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)] VL.Core.NodeContext Node_Context) 
         {
             // Throws InsufficientExecutionStackException before recursing too deep, instead of
             // overflowing the stack.
@@ -341,7 +341,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             __spreadbuilder_5.Add(positiveYAnchor);
             var Input_In_2 = __spreadbuilder_5.Commit();
             _VL_Collections_.Collections.Spread._Operations_.Cons<Vector2>(Input_In_2, out var __tuple__6);
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG __instance__7 = this;
+            DrawTranslate_P __instance__7 = this;
             // The results are stored as fields so that Update can read the anchor pairs without
             // rebuilding them each frame.
             this.LinePointsA = __tuple__4;
@@ -351,14 +351,14 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             return __instance__7;
         }
         
-        [return: global::VL.Core.CompilerServices.PinAttribute("Output", (global::VL.Model.PinVisibility)0, true, (global::VL.Model.PinGroupKind)0, 0)]
-        [global::VL.Core.CompilerServices.SmellAttribute((global::VL.Core.SymbolSmell)30)]
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG __CreateDefault__
+        [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
+        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        public DrawTranslate_P __CreateDefault__
         
         () 
         {
-            VL.Core.NodeContext Node_Context = VL.Core.NodeContext.Default;
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG __instance__0 = this;
+            VL.Core.NodeContext Node_Context = VL.Core.NodeContext.CurrentRoot;
+            DrawTranslate_P __instance__0 = this;
             this.LinePointsA = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
             this.__slot_GndhCihnCLCPb5vSsB5w8F = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
             this.__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum = default;
@@ -387,16 +387,16 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// </summary>
         void global::System.IDisposable.Dispose()
         {
-            using (var localServiceRegistry = __GetServiceRegistry__().MakeCurrentIfNone()) Dispose();
+            using (var localServiceRegistry = __GetAppHost__().MakeCurrentIfNone()) Dispose();
         }
 
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG
+        public DrawTranslate_P
         
         () : base() 
         {
         }
 
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG
+        public DrawTranslate_P
         
         (global::VL.Core.NodeContext context, uint identity) : base(context, identity) 
         {
@@ -406,9 +406,9 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// Copy constructor used by the immutable path. It shares references and does not clone the
         /// spreads or the state.
         /// </summary>
-        public DrawTranslate_VW9CX4XqpTlNofFzX5deXG
+        public DrawTranslate_P
         
-        (DrawTranslate_VW9CX4XqpTlNofFzX5deXG other) : base((global::VL.Core.PatchedObject)other) 
+        (DrawTranslate_P other) : base((global::VL.Core.PatchedObject)other) 
         {
             this.LinePointsA = other.LinePointsA;
             this.__slot_GndhCihnCLCPb5vSsB5w8F = other.__slot_GndhCihnCLCPb5vSsB5w8F;
@@ -439,7 +439,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// In an immutable context it returns this when all five values are equal to the current
         /// ones, and otherwise a copy. In a mutable context it overwrites in place.
         /// </summary>
-        internal DrawTranslate_VW9CX4XqpTlNofFzX5deXG
+        internal DrawTranslate_P
         
         __WITH__
         
@@ -451,7 +451,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             global::VL.Lib.Collections.Spread<Vector2> __pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n
         )
         {
-            DrawTranslate_VW9CX4XqpTlNofFzX5deXG __instance__ = this;
+            DrawTranslate_P __instance__ = this;
             if (__GetContext__().IsImmutable)
             {
                 __instance__ = System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<Vector2>>.Default.Equals(LinePointsA, this.LinePointsA)
@@ -460,7 +460,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                     && System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<Vector2>>.Default.Equals(__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum, this.__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum)
                     && System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<Vector2>>.Default.Equals(__pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n, this.__pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n)
                     ? this 
-                    : new DrawTranslate_VW9CX4XqpTlNofFzX5deXG(this)
+                    : new DrawTranslate_P(this)
                     {
                         LinePointsA = LinePointsA,
                         __slot_GndhCihnCLCPb5vSsB5w8F = __slot_GndhCihnCLCPb5vSsB5w8F,
@@ -488,15 +488,15 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [System.Serializable]
         private sealed class LoopState : global::System.IDisposable
         {
-            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163389u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "QdCvkcL5HdLEoAIf7Moo3D", Name = "Group (Spectral)", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Group_Spectral_R3dTESX62CMMHp8R1KPp2g GroupLayer;
+            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163389u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "QdCvkcL5HdLEoAIf7Moo3D", Name = "Group (Spectral)", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Group_Spectral_P GroupLayer;
             
-            [global::VL.AppServices.CompilerServices.ElementAttribute(IsManaged = true, IsAutoGenerated = true)] public global::VL.AppServices.CompilerServices.Intrinsics.ImmutableLifetimeManager? LoopLifetime;
+            [global::VL.AppServices.CompilerServices.ElementAttribute(IsManaged = true, IsAutoGenerated = true)] public global::VL.AppServices.CompilerServices.Intrinsics.LifetimeManager? LoopLifetime;
             [global::VL.AppServices.CompilerServices.ElementAttribute(IsAutoGenerated = true)] public global::VL.Lib.Collections.Spread<global::VL.Skia.ILayer> CollectedLayers;
             
             public LoopState()
             {}
             
-            public LoopState(global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.LoopState other)
+            public LoopState(global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState other)
             {   
                 this.GroupLayer = other.GroupLayer;
                 
@@ -525,14 +525,14 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         {
             [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163364u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "Foid1uCFaLlPzMVrsNs9SN", Name = "Arrow", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS ArrowLayer;
             
-            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163373u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "CN161HZhCkLZR94oUEsJVb", Name = "Transform", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Transform.Transform_FwX2Jt8yhtVOKxyXSTS8pk TransformLayer;
+            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163373u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "CN161HZhCkLZR94oUEsJVb", Name = "Transform", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Transform.Transform_P TransformLayer;
             
-            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163377u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "TYfPrw1qzqiIn1pQ2FZyD8", Name = "Stroke", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Paint.Stroke_ApdGyamrLDXOTiJpdyhyN9 StrokePaint;
+            [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163377u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "TYfPrw1qzqiIn1pQ2FZyD8", Name = "Stroke", IsManaged = true, IsAutoGenerated = true)] public _VL_Skia_.Graphics.Skia.Paint.Stroke_P StrokePaint;
             
             public ItemState()
             {}
             
-            public ItemState(global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_VW9CX4XqpTlNofFzX5deXG.ItemState other)
+            public ItemState(global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState other)
             {   
                 this.ArrowLayer = other.ArrowLayer;
                 
