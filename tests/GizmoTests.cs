@@ -69,7 +69,7 @@ public class GizmoTests
         var scale = DrawScale_P.Create(NodeContext.CurrentRoot);
         var boxes = new[] { Matrix.Scaling(0.5f) * Matrix.Translation(0.5f, 0, 0), Matrix.Scaling(0.5f) * Matrix.Translation(0, 0.5f, 0), Matrix.Identity };
 
-        scale = scale.Update(boxes, new[] { Red.ToColor4(), Green.ToColor4() }, new[] { 1f, 0f, 0f }, true, out var layer);
+        scale = scale.Update(boxes, new[] { new Color4(1, 0, 0, 1), new Color4(0, 1, 0, 1) }, new[] { 1f, 0f, 0f }, true, out var layer);
         var bitmap = Host.Draw(layer);
 
         Assert.Equal(LightRed, bitmap.At(0.4f, 0.2f));    // index 0: its right edge's middle at (0.5, 0)
@@ -78,15 +78,10 @@ public class GizmoTests
         Assert.Equal(Host.Background, bitmap.At(0, 0.6f));
         Assert.Equal(Host.Background, bitmap.At(-0.4f, -0.4f)); // no third box: two colours
 
-        scale.Update(boxes.Take(1), new[] { Red.ToColor4(), Green.ToColor4() }, new[] { 0f, 0f }, true, out layer);
+        scale.Update(boxes.Take(1), new[] { new Color4(1, 0, 0, 1), new Color4(0, 1, 0, 1) }, new[] { 0f, 0f }, true, out layer);
         Assert.Equal(Host.Background, Host.Draw(layer).At(0.2f, 0.4f));
 
-        scale.Update(boxes, new[] { Red.ToColor4() }, new[] { 0f }, false, out layer);
+        scale.Update(boxes, new[] { new Color4(1, 0, 0, 1) }, new[] { 0f }, false, out layer);
         Assert.All(Host.Draw(layer).Pixels, pixel => Assert.Equal(Host.Background, pixel));
     }
-}
-
-static class ColorExtensions
-{
-    public static Color4 ToColor4(this SKColor c) => new Color4(c.Red / 255f, c.Green / 255f, c.Blue / 255f, c.Alpha / 255f);
 }

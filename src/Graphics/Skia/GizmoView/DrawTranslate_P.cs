@@ -382,7 +382,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         }
 
         /// <summary>
-        /// Ensures a service registry is current while disposing, for callers that dispose outside
+        /// Ensures an app host is current while disposing, for callers that dispose outside
         /// of one.
         /// </summary>
         void global::System.IDisposable.Dispose()
