@@ -1,7 +1,10 @@
+using SkiaSharp;
 using Stride.Core.Mathematics;
 using VL.Core;
+using VL.Lib.Collections;
 using VL.Skia;
 using Xunit;
+using _VL_Editors_.Editors;
 using _VL_EditingFramework_Skia_.Graphics.Skia;
 using Osd = _VL_EditingFramework_Skia_.Graphics.Skia.OSD._Operations_;
 
@@ -39,5 +42,28 @@ public class ViewTests
         display.Update(false, false, true, Vector2.Zero, false, out displayLayer);
         Assert.Same(EmptyLayer.Instance, selectionLayer);
         Assert.Same(EmptyLayer.Instance, displayLayer);
+    }
+
+    static readonly SKColor PointColor = new SKColor(255, 128, 0), GroupColor = new SKColor(0, 196, 20), RingColor = new SKColor(0, 178, 255);
+
+    static EditablePoint_R<Vector2> Point(float x, float y, bool inGroup = false, bool selected = false, bool tooBig = false, int count = 0)
+        => new EditablePoint_R<Vector2>(new Vector2(x, y), false, inGroup, selected, tooBig, count, 0);
+
+    [Fact]
+    public void PointsAreFilledInPointOrGroupColourAndRingedWhenSelectedOrTooBig()
+    {
+        var view = PointsView_P.Create(NodeContext.CurrentRoot);
+        var points = Spread.Create(Point(-0.5f, -0.5f), Point(0.5f, -0.5f, inGroup: true), Point(0.5f, 0.5f, selected: true, count: 1), Point(-0.5f, 0.5f, tooBig: true));
+
+        view.Update(points, new Color4(1, 0.5f, 0, 1), new Color4(0.64f, 0.64f, 0.64f, 1), false, 0.2f, 1, out var layer);
+        var bitmap = Host.Draw(layer);
+
+        // Dots of diameter PickSize * Zoom = 0.2, rings of diameter (PickSize + 0.03) * Zoom = 0.23; no line.
+        Assert.Equal(new[] { PointColor, GroupColor, GroupColor, PointColor }, new[] { bitmap.At(-0.5f, -0.5f), bitmap.At(0.5f, -0.5f), bitmap.At(0.5f, 0.5f), bitmap.At(-0.5f, 0.5f) });
+        Assert.Equal(Host.Background, bitmap.At(-0.38f, -0.5f));
+        Assert.Equal(Host.Background, bitmap.At(0.62f, -0.5f));
+        Assert.Equal(Host.Background, bitmap.At(0, -0.5f));
+        foreach (var (x, y) in new[] { (0.615f, 0.5f), (-0.385f, 0.5f) })
+            Assert.True(bitmap.At(x, y).Blue > 150 && bitmap.At(x, y).Red < 60, $"no ring at {x}, {y}");
     }
 }

@@ -120,7 +120,7 @@ namespace _VL_Skia_.Graphics.Skia.Layers
         /// <summary>A line from Start to End with a triangular head at End (and at Start too when double headed).</summary>
         public Arrow_LkmkJWVjwT1N0iaFX8x0DS Update(Vector2 start, Vector2 end, float headLength, float headWidth, bool doubleHeaded, SkiaPaint_R paint, bool enabled, out ILayer output)
         {
-            var path = new SKPath();
+            var path = new SkiaSharp.SKPath();
             path.MoveTo(start.X, start.Y);
             path.LineTo(end.X, end.Y);
             AddHead(path, start, end, headLength, headWidth);
@@ -130,7 +130,7 @@ namespace _VL_Skia_.Graphics.Skia.Layers
             return this;
         }
 
-        private static void AddHead(SKPath path, Vector2 from, Vector2 tip, float length, float width)
+        private static void AddHead(SkiaSharp.SKPath path, Vector2 from, Vector2 tip, float length, float width)
         {
             var direction = Vector2.Normalize(tip - from);
             var side = new Vector2(-direction.Y, direction.X) * (width / 2);
