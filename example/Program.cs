@@ -17,7 +17,6 @@ using VL.Core.Import;
 using VL.Lib.Collections;
 using VL.Lib.IO;
 using VL.Lib.IO.Notifications;
-using VL.Skia;
 using _VL_EditingFramework_Skia_;
 using _VL_EditingFramework_Skia_.Graphics.Skia;
 
@@ -33,17 +32,17 @@ Console.WriteLine($"created {app.GetType().Name} #{app.Identity} and {editor.Get
 // The pins of PointEditor_P.Update by name without spaces, each holding its default until set.
 var update = typeof(PointEditor_P).GetMethod(nameof(PointEditor_P.Update));
 var parameters = update.GetParameters();
-var args = new object[parameters.Length];
+var pinValues = new object[parameters.Length];
 var pins = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 foreach (var p in parameters.Where(p => !p.IsOut))
 {
     pins[p.GetCustomAttribute<PinAttribute>().Name.Replace(" ", "")] = p.Position;
     var serialized = p.GetCustomAttribute<SerializedDefaultValueAttribute>();
-    args[p.Position] = serialized != null ? Read(p.ParameterType, serialized.Value) : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null;
+    pinValues[p.Position] = serialized != null ? Read(p.ParameterType, serialized.Value) : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null;
 }
 
 var firstOut = pins.Count;
-ILayer layer = null;
+VL.Skia.ILayer layer = null;
 var pending = new List<INotification>();
 var frames = 0;
 
@@ -53,16 +52,16 @@ void Frame()
     foreach (var notification in pending)
         layer?.Notify(notification);
     pending.Clear();
-    editor = (PointEditor_P)update.Invoke(editor, args);
-    layer = (ILayer)args[firstOut];
+    editor = (PointEditor_P)update.Invoke(editor, pinValues);
+    layer = (VL.Skia.ILayer)pinValues[firstOut];
     frames++;
 }
 
 void Print()
 {
-    Console.WriteLine("points: " + string.Join(" ", ((Spread<Vector2>)args[firstOut + 1]).Select(p => FormattableString.Invariant($"({p.X:0.###}, {p.Y:0.###})"))));
-    Console.WriteLine("ids: " + string.Join(" ", (Spread<int>)args[firstOut + 2]));
-    Console.WriteLine($"idle: {args[firstOut + 3]}");
+    Console.WriteLine("points: " + string.Join(" ", ((Spread<Vector2>)pinValues[firstOut + 1]).Select(p => FormattableString.Invariant($"({p.X:0.###}, {p.Y:0.###})"))));
+    Console.WriteLine("ids: " + string.Join(" ", (Spread<int>)pinValues[firstOut + 2]));
+    Console.WriteLine($"idle: {pinValues[firstOut + 3]}");
 }
 
 Frame();
@@ -72,7 +71,7 @@ while ((line = Console.ReadLine()) != null)
     var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0 || words[0].StartsWith("#"))
         continue;
-    Vector2 At() => Read<Vector2>(words[1] + "," + words[2]);
+    Vector2 At() => ReadAs<Vector2>(words[1] + "," + words[2]);
     switch (words[0])
     {
         case "move": pending.Add(new MouseMoveNotification(At())); break;
@@ -83,7 +82,7 @@ while ((line = Console.ReadLine()) != null)
         case "keyup": pending.Add(new KeyUpNotification(Enum.Parse<Keys>(words[1]))); break;
         case "set":
             var pin = pins[words[1]];
-            args[pin] = Read(parameters[pin].ParameterType, words.Length > 2 ? words[2] : "");
+            pinValues[pin] = Read(parameters[pin].ParameterType, words.Length > 2 ? words[2] : "");
             break;
         case "frame":
             var count = words.Length > 1 ? int.Parse(words[1]) : 1;
@@ -118,9 +117,9 @@ void Render(string file)
     Console.WriteLine($"rendered {file}");
 }
 
-static T Read<T>(string text) => (T)Read(typeof(T), text);
+static T ReadAs<T>(string text) => (T)Read(typeof(T), text);
 
 // A pin value as text: points as "x,y x,y", other types as the runtime reads serialized pin values.
 static object Read(Type type, string text) => type == typeof(Spread<Vector2>)
-    ? text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(Read<Vector2>).ToSpread()
+    ? text.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(ReadAs<Vector2>).ToSpread()
     : typeof(CompilationHelper).GetMethod(nameof(CompilationHelper.Deserialize)).MakeGenericMethod(type).Invoke(null, new object[] { text, false, "", "" });

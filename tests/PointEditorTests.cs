@@ -1,4 +1,4 @@
-using System.IO;
+
 using Stride.Core.Mathematics;
 using VL.Core;
 using VL.Lib.Collections;
