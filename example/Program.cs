@@ -29,7 +29,8 @@ var app = VL_EditingFramework_SkiaApplication_P.Create(NodeContext.CurrentRoot);
 var editor = PointEditor_P.Create(NodeContext.CurrentRoot);
 Console.WriteLine($"created {app.GetType().Name} #{app.Identity} and {editor.GetType().Name} #{editor.Identity}");
 
-// The pins of PointEditor_P.Update by name without spaces, each holding its default until set.
+// The pins of PointEditor_P.Update by name without spaces, each holding its default until set:
+// the serialized one, else the type's as the runtime makes it (an RGBA's is opaque white).
 var update = typeof(PointEditor_P).GetMethod(nameof(PointEditor_P.Update));
 var parameters = update.GetParameters();
 var pinValues = new object[parameters.Length];
@@ -38,7 +39,9 @@ foreach (var p in parameters.Where(p => !p.IsOut))
 {
     pins[p.GetCustomAttribute<PinAttribute>().Name.Replace(" ", "")] = p.Position;
     var serialized = p.GetCustomAttribute<SerializedDefaultValueAttribute>();
-    pinValues[p.Position] = serialized != null ? Read(p.ParameterType, serialized.Value) : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null;
+    pinValues[p.Position] = serialized != null ? Read(p.ParameterType, serialized.Value)
+        : p.ParameterType == typeof(Color4) ? _CoreLibBasics_.Color.RGBA._Operations_.CreateDefault()
+        : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null;
 }
 
 var firstOut = pins.Count;
