@@ -96,4 +96,21 @@ public class PointEditorTests
         run.Frame(new MouseMoveNotification(A), new MouseDoubleClickNotification(A, MouseButtons.Left));
         Assert.Empty(run.Points);
     }
+
+    [Fact]
+    public void TheGizmosScaleBoxPressedWhereItIsDrawnScalesTheSelection()
+    {
+        var run = new Run { ToAdd = Spread.Create(new Vector2(-0.1f, 0), new Vector2(0.1f, 0)), Add = true };
+        run.Frame();
+        run.Add = false;
+        run.Frame(new KeyDownNotification(Keys.ControlKey), new KeyDownNotification(Keys.A));
+        run.Frame(new KeyUpNotification(Keys.A), new KeyUpNotification(Keys.ControlKey));
+        // Gizmo Size 0.4: the x scale box is drawn 0.05 wide about (0.39, 0); press on its outer half.
+        var box = new Vector2(0.41f, 0);
+        run.Frame(new MouseMoveNotification(box));
+        run.Frame(new MouseDownNotification(box, MouseButtons.Left));
+        run.Frame(new MouseMoveNotification(2 * box));
+        run.Frame(new MouseUpNotification(2 * box, MouseButtons.Left));
+        Assert.Equal(new[] { new Vector2(-0.2f, 0), new Vector2(0.2f, 0) }, run.Points);
+    }
 }
