@@ -105,8 +105,9 @@ public class PointEditorTests
         run.Add = false;
         run.Frame(new KeyDownNotification(Keys.ControlKey), new KeyDownNotification(Keys.A));
         run.Frame(new KeyUpNotification(Keys.A), new KeyUpNotification(Keys.ControlKey));
-        // Gizmo Size 0.4: the x scale box is drawn 0.05 wide about (0.39, 0); press on its outer half.
-        var box = new Vector2(0.41f, 0);
+        // Gizmo Size 0.4: the x scale box is anchored at its right edge's middle, so it is drawn
+        // from 0.34 to 0.39 along x; press on its inner half.
+        var box = new Vector2(0.35f, 0);
         run.Frame(new MouseMoveNotification(box));
         run.Frame(new MouseDownNotification(box, MouseButtons.Left));
         run.Frame(new MouseMoveNotification(2 * box));

@@ -264,9 +264,9 @@ namespace _VL_Editors_.Editors._2D
             var box = gizmo / 8;
             if (d.Length() <= reach)
                 return Mode.Center;
-            if (MathF.Abs(d.X - 0.85f * gizmo - box) <= box / 2 && MathF.Abs(d.Y) <= box / 2)
+            if (d.X >= 0.85f * gizmo && d.X <= 0.85f * gizmo + box && MathF.Abs(d.Y) <= box / 2)
                 return Mode.ScaleX;
-            if (MathF.Abs(d.Y - 0.85f * gizmo - box) <= box / 2 && MathF.Abs(d.X) <= box / 2)
+            if (d.Y >= 0.85f * gizmo && d.Y <= 0.85f * gizmo + box && MathF.Abs(d.X) <= box / 2)
                 return Mode.ScaleY;
             if (MathF.Abs(d.Y) <= reach && d.X >= 0 && d.X <= 0.75f * gizmo)
                 return Mode.TranslateX;
