@@ -33,7 +33,7 @@ using VL.AppServices.CompilerServices;
 namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
 {
     [System.Serializable]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     [VL.Core.CompilerServices.NameAttribute("DrawRotation")]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="H6rm2cLj0UALqDyqHSchls", Name="DrawRotation", PersistentId="RZRhP6n3lxjMwbcYwFiITL")]
     public sealed class DrawRotation_P : VL.Core.PatchedObject<DrawRotation_P>, System.IDisposable
@@ -65,9 +65,9 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="H6rm2cLj0UALqDyqHSchls", Name="Create", PersistentId="OJ6MvAEBZgsOjW7vmmmtj0")]
-        public static _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P Create([VL.Core.Import.PinAttribute(Visibility=(VL.Model.PinVisibility)2, Name="Node Context")] VL.Core.NodeContext @Node_Context)
+        public static _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P Create([VL.Core.Import.PinAttribute(Visibility=VL.Model.PinVisibility.Hidden, Name="Node Context")] VL.Core.NodeContext @Node_Context)
         {
             @Node_Context = @Node_Context.@WithDefinitionId(@"H6rm2cLj0UALqDyqHSchls", @"RZRhP6n3lxjMwbcYwFiITL");
             @DrawRotation_P __state = new @DrawRotation_P(@Node_Context, VL.Core.PatchedObject.NewIdentity());
@@ -77,7 +77,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [VL.AppServices.CompilerServices.ElementAttribute(Name="CreateDefault")]
         public static _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P CreateDefault()
         {
@@ -102,31 +102,31 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
 
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
         [return: VL.Core.Import.PinAttribute(Name="State Output", IsState=true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="H6rm2cLj0UALqDyqHSchls", Name="Update", PersistentId="GWJN8bkJlniP7gBLVeX0gD")]
         public _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P @Update([VL.Core.Import.PinAttribute(Name="Transformation")] Stride.Core.Mathematics.@Matrix @Transformation_In, [VL.Core.Import.PinAttribute(Name="Color")] Stride.Core.Mathematics.@Color4 @Color_In, [VL.Core.Import.PinAttribute(Name="Is Active")] System.Single @Is_Active_In, [VL.Core.Import.PinAttribute(Name="Enabled")] System.Boolean @Enabled_In, [VL.Core.Import.PinAttribute(Name="Output")] out VL.Skia.ILayer @Output_Out)
         {
             var @__state = base.__GetContext__();
-            var @Transformation_In1 = @Transformation_In;
-            var @Enabled_In1 = @Enabled_In;
-            var @Color_In1 = @Color_In;
-            var @Is_Active_In1 = @Is_Active_In;
-            VL.Skia.ILayer @Output_Out1;
+            var @transformation = @Transformation_In;
+            var @enabled = @Enabled_In;
+            var @color = @Color_In;
+            var @isActive = @Is_Active_In;
+            VL.Skia.ILayer @layer;
             // The Circle, Stroke and Transform nodes live in one holder object kept in a single
             // field. Restore yields null until the first enabled frame, so the holder and its
             // three nodes are built lazily here and not in Create.
-            var @_s = VL.AppServices.@CompilationHelper.@Restore<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi>(@__if_OvvUQsjuDctOXuWsgOxww7, @__state);
+            var @holder = VL.AppServices.@CompilationHelper.@Restore<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi>(@__if_OvvUQsjuDctOXuWsgOxww7, @__state);
             // While disabled, the holder is neither created nor updated, and any nodes already
             // built stay in the field unchanged. Re-enabling resumes with the same node instances
             // instead of recreating them.
-            if (@Enabled_In1)
+            if (@enabled)
             {
-                if (@_s == null)
+                if (@holder == null)
                 {
-                    @_s = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi();
-                    @_s.@__p_TxHSeKeHhxBOlZlIoT7kEF = _VL_Skia_.Graphics.Skia.Layers.@Circle_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TxHSeKeHhxBOlZlIoT7kEF"));
-                    @_s.@__p_DbpBpqX6mzzQHe8heOAWCn = _VL_Skia_.Graphics.Skia.Paint.@Stroke_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"DbpBpqX6mzzQHe8heOAWCn"));
-                    @_s.@__p_QgrXmGND9N8Mg5i5YojFV1 = _VL_Skia_.Graphics.Skia.Transform.@Transform_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"QgrXmGND9N8Mg5i5YojFV1"));
+                    @holder = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi();
+                    @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF = _VL_Skia_.Graphics.Skia.Layers.@Circle_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TxHSeKeHhxBOlZlIoT7kEF"));
+                    @holder.@__p_DbpBpqX6mzzQHe8heOAWCn = _VL_Skia_.Graphics.Skia.Paint.@Stroke_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"DbpBpqX6mzzQHe8heOAWCn"));
+                    @holder.@__p_QgrXmGND9N8Mg5i5YojFV1 = _VL_Skia_.Graphics.Skia.Transform.@Transform_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"QgrXmGND9N8Mg5i5YojFV1"));
                 }
                 // The stroke width is read from a static slot initialised to 0. A stroke width of
                 // zero in SkiaSharp draws a hairline, one device pixel wide whatever the
@@ -135,8 +135,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 global::Stride.Core.Mathematics.@Color4 @sColor;
                 // Highlight derives the stroke color from the input color and the Is Active value.
                 // This is what makes the ring brighten while the handle is active.
-                _Operations_.@Highlight(@Color_In1, @Is_Active_In1, out @sColor);
-                var @stroke = @_s.@__p_DbpBpqX6mzzQHe8heOAWCn;
+                _Operations_.@Highlight(@color, @isActive, out @sColor);
+                var @stroke = @holder.@__p_DbpBpqX6mzzQHe8heOAWCn;
                 var @paintInput = global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.@__v_Q4cafOpdkMtM6TAhIWV1Lk;
                 var @join = global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.@__v_NoOhhCTYhDXPmsZL5Ki4cl;
                 var @cap = global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.@__v_CaGLnbfXCuEOzbFzRuFRQR;
@@ -148,7 +148,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 // paint produced here. Reordering the two would draw with a stale or default
                 // paint.
                 @stroke = @stroke.@Update(@paintInput, @sColor, @strokeWidth, @join, @cap, @miter, out @paint);
-                var @circle = @_s.@__p_TxHSeKeHhxBOlZlIoT7kEF;
+                var @circle = @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF;
                 var @position = global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.@__v_AErslufugDLLXJwt50S3D5;
                 // A radius of 0.5 at position (0, 0) with a Center anchor gives a circle of
                 // diameter 1 centred on the origin. The Transformation matrix therefore sets the
@@ -159,76 +159,75 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 var @circleEnabled = true;
                 VL.Skia.ILayer @circleLayer;
                 @circle = @circle.@Update(@position, @radius, @anchor, @paint, @circleEnabled, out @circleLayer);
-                var @transform = @_s.@__p_QgrXmGND9N8Mg5i5YojFV1;
+                var @transform = @holder.@__p_QgrXmGND9N8Mg5i5YojFV1;
                 VL.Skia.ILayer @transformedLayer;
                 // The transform wraps the circle layer, so it must run after the circle update.
                 // The resulting layer is the only one returned.
-                @transform = @transform.@Update(@circleLayer, @Transformation_In1, out @transformedLayer);
-                @Output_Out1 = @transformedLayer;
+                @transform = @transform.@Update(@circleLayer, @transformation, out @transformedLayer);
+                @layer = @transformedLayer;
                 // In an immutable context the holder is never mutated in place. A copy is made
                 // only when at least one node instance changed, so unchanged frames keep reference
                 // identity. That lets the outer check below also reuse this instance.
                 if (@__state.@IsImmutable)
                 {
-                    global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi @_s2;
-                    if (object.Equals(@stroke, @_s.@__p_DbpBpqX6mzzQHe8heOAWCn) && object.Equals(@circle, @_s.@__p_TxHSeKeHhxBOlZlIoT7kEF) && object.Equals(@transform, @_s.@__p_QgrXmGND9N8Mg5i5YojFV1))
+                    global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi @newHolder;
+                    if (object.Equals(@stroke, @holder.@__p_DbpBpqX6mzzQHe8heOAWCn) && object.Equals(@circle, @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF) && object.Equals(@transform, @holder.@__p_QgrXmGND9N8Mg5i5YojFV1))
                     {
-                        @_s2 = @_s;
+                        @newHolder = @holder;
                     }
                     else
                     {
-                        @_s2 = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi(@_s);
-                        @_s2.@__p_DbpBpqX6mzzQHe8heOAWCn = @stroke;
-                        @_s2.@__p_TxHSeKeHhxBOlZlIoT7kEF = @circle;
-                        @_s2.@__p_QgrXmGND9N8Mg5i5YojFV1 = @transform;
+                        @newHolder = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi(@holder);
+                        @newHolder.@__p_DbpBpqX6mzzQHe8heOAWCn = @stroke;
+                        @newHolder.@__p_TxHSeKeHhxBOlZlIoT7kEF = @circle;
+                        @newHolder.@__p_QgrXmGND9N8Mg5i5YojFV1 = @transform;
                     }
-                    @_s = @_s2;
+                    @holder = @newHolder;
                 }
                 else
                 {
                     // In a mutable context the updated nodes are written back into the same
                     // holder.
-                    @_s.@__p_DbpBpqX6mzzQHe8heOAWCn = @stroke;
-                    @_s.@__p_TxHSeKeHhxBOlZlIoT7kEF = @circle;
-                    @_s.@__p_QgrXmGND9N8Mg5i5YojFV1 = @transform;
+                    @holder.@__p_DbpBpqX6mzzQHe8heOAWCn = @stroke;
+                    @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF = @circle;
+                    @holder.@__p_QgrXmGND9N8Mg5i5YojFV1 = @transform;
                 }
             }
             else
             {
                 // When disabled, an empty default layer is returned, so consumers always receive a
                 // non-null layer to draw.
-                @Output_Out1 = global::_VL_Skia_.Graphics.Skia.Layer._Operations_.@CreateDefault();
+                @layer = global::_VL_Skia_.Graphics.Skia.Layer._Operations_.@CreateDefault();
             }
-            var @Output_Out2 = @Output_Out1;
-            @Output_Out = @Output_Out2;
+            @Output_Out = @layer;
             var @__o = this;
             // The same copy-on-change rule applies to the patch itself. A new DrawRotation_P is
             // allocated only when the holder reference differs from the stored one. Otherwise this
             // instance is returned as is.
             if (@__state.@IsImmutable)
             {
-                global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @_s1;
-                if (object.Equals(@_s, @__if_OvvUQsjuDctOXuWsgOxww7))
+                global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @patchedObject;
+                if (object.Equals(@holder, @__if_OvvUQsjuDctOXuWsgOxww7))
                 {
-                    @_s1 = @__o;
+                    @patchedObject = @__o;
                 }
                 else
                 {
-                    @_s1 = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
-                    @_s1.@__if_OvvUQsjuDctOXuWsgOxww7 = @_s;
+                    @patchedObject = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
+                    @patchedObject.@__if_OvvUQsjuDctOXuWsgOxww7 = @holder;
                 }
-                @__o = @_s1;
+                @__o = @patchedObject;
             }
             else
             {
-                @__if_OvvUQsjuDctOXuWsgOxww7 = @_s;
+                @__if_OvvUQsjuDctOXuWsgOxww7 = @holder;
             }
             return @__o;
         }
 
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
-        public _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P @__Create__([VL.Core.Import.PinAttribute(Visibility=(VL.Model.PinVisibility)2, Name="Node Context")] VL.Core.NodeContext @Node_Context)
+        public _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P @__Create__([VL.Core.Import.PinAttribute(Visibility=VL.Model.PinVisibility.Hidden, Name="Node Context")] VL.Core.NodeContext @Node_Context)
         {
             // This throws InsufficientExecutionStackException rather than overflowing the stack
             // when creation nests too deeply.
@@ -236,7 +235,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             return this;
         }
 
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState=true)]
         public _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P @__CreateDefault__()
         {
@@ -280,7 +279,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// copy-on-change happens in Update or __WITH__.
         /// </summary>
         public DrawRotation_P(_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P other) : 
-                base((VL.Core.PatchedObject)other)
+                base(other)
         {
             @__if_OvvUQsjuDctOXuWsgOxww7 = other.@__if_OvvUQsjuDctOXuWsgOxww7;
         }
@@ -299,17 +298,17 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             var @__o = this;
             if (@__GetContext__().IsImmutable)
             {
-                global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @_s;
+                global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @patchedObject;
                 if (object.Equals(@__if_OvvUQsjuDctOXuWsgOxww7, this.@__if_OvvUQsjuDctOXuWsgOxww7))
                 {
-                    @_s = @__o;
+                    @patchedObject = @__o;
                 }
                 else
                 {
-                    @_s = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
-                    @_s.@__if_OvvUQsjuDctOXuWsgOxww7 = @__if_OvvUQsjuDctOXuWsgOxww7;
+                    @patchedObject = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
+                    @patchedObject.@__if_OvvUQsjuDctOXuWsgOxww7 = @__if_OvvUQsjuDctOXuWsgOxww7;
                 }
-                @__o = @_s;
+                @__o = @patchedObject;
             }
             else
             {

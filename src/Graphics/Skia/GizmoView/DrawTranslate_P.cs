@@ -15,7 +15,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
     [global::System.Serializable]
     [global::VL.AppServices.CompilerServices.ElementAttribute(TracingId = 163338u, DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "VW9CX4XqpTlNofFzX5deXG", Name = "DrawTranslate")]
     [global::VL.Core.CompilerServices.NameAttribute("DrawTranslate")]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)8)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
     public sealed class DrawTranslate_P : global::VL.Core.PatchedObject, global::System.IDisposable
     {
         /// <summary>
@@ -79,10 +79,10 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
         [global::VL.Core.CompilerServices.CreateNewAttribute]
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "IZhJcIbfJo7MfX8PIgLnkg", Name = "Create")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         public static DrawTranslate_P Create
         
-        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)] VL.Core.NodeContext Node_Context) 
+        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context) 
         {
             global::VL.Core.NodeContext context = Node_Context;
             DrawTranslate_P result = new DrawTranslate_P(context, global::VL.Core.PatchedObject.NewIdentity());
@@ -96,7 +96,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
         [global::VL.Core.CompilerServices.CreateDefaultAttribute]
         [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         public static DrawTranslate_P CreateDefault
         
         () 
@@ -112,7 +112,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// </summary>
         [return: global::VL.Core.Import.PinAttribute(Name = "State Output", IsState = true)]
         [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "SgLs6knsl0MLTH28UHHwGN", Name = "Update")]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         public DrawTranslate_P Update
         
         ([global::VL.Core.Import.PinAttribute(Name = "Transformations")] global::System.Collections.Generic.IEnumerable<Matrix> Transformations_In, [global::VL.Core.Import.PinAttribute(Name = "Colors")] global::System.Collections.Generic.IEnumerable<Color4> Colors_In, [global::VL.Core.Import.PinAttribute(Name = "Active Axis")] global::System.Collections.Generic.IEnumerable<float> Active_Axis_In, [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)] [global::VL.Core.Import.PinAttribute(Name = "Enabled")] bool Enabled_In, [global::VL.Core.Import.PinAttribute(Name = "Output")] out global::VL.Skia.ILayer Output_Out) 
@@ -143,18 +143,18 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                     loopState.GroupLayer = groupLayer;
                 }
 
-                System.Collections.Generic.IEnumerator<Matrix> Transformations_1 = Transformations_In.GetEnumerator();
-                System.Collections.Generic.IEnumerator<Color4> Colors_1 = Colors_In.GetEnumerator();
-                System.Collections.Generic.IEnumerator<float> i_Active_Axis_2 = Active_Axis_In.GetEnumerator();
-                ReadOnlySpan<Vector2>.Enumerator Radius_To_In_1 = VL.Core.CompilerServices.CollectionExtensions.AsSpan<Vector2>(linePointsA).GetEnumerator();
-                ReadOnlySpan<Vector2>.Enumerator Radius_From_In_1 = VL.Core.CompilerServices.CollectionExtensions.AsSpan<Vector2>(linePointsB).GetEnumerator();
+                System.Collections.Generic.IEnumerator<Matrix> transformationsEnumerator = Transformations_In.GetEnumerator();
+                System.Collections.Generic.IEnumerator<Color4> colorsEnumerator = Colors_In.GetEnumerator();
+                System.Collections.Generic.IEnumerator<float> activeAxisEnumerator = Active_Axis_In.GetEnumerator();
+                ReadOnlySpan<Vector2>.Enumerator linePointsAEnumerator = VL.Core.CompilerServices.CollectionExtensions.AsSpan<Vector2>(linePointsA).GetEnumerator();
+                ReadOnlySpan<Vector2>.Enumerator linePointsBEnumerator = VL.Core.CompilerServices.CollectionExtensions.AsSpan<Vector2>(linePointsB).GetEnumerator();
                 // Keeps one ItemState per loop index across calls. The same index therefore reuses
                 // the same stroke, arrow and transform nodes.
-                var __loop__4 = loopState.LoopLifetime ?? new VL.AppServices.CompilerServices.Intrinsics.LifetimeManager(new System.Collections.Generic.List<object>());
-                VL.AppServices.CompilerServices.Intrinsics.LifetimeManager.Iterator __loop__enumerator4 = __loop__4.GetIterator(nodeContext);
+                var loopLifetime = loopState.LoopLifetime ?? new VL.AppServices.CompilerServices.Intrinsics.LifetimeManager(new System.Collections.Generic.List<object>());
+                VL.AppServices.CompilerServices.Intrinsics.LifetimeManager.Iterator loopIterator = loopLifetime.GetIterator(nodeContext);
                 // The previous collected spread is handed to the builder together with an initial
                 // capacity of 16.
-                VL.Core.Utils.CollectionBuilders.SpreadBuilder<ILayer> __spread_builder_5 = VL.Core.Utils.CollectionBuilders.GetBuilder<ILayer>(loopState.CollectedLayers, 16);
+                VL.Core.Utils.CollectionBuilders.SpreadBuilder<ILayer> layersBuilder = VL.Core.Utils.CollectionBuilders.GetBuilder<ILayer>(loopState.CollectedLayers, 16);
                 global::VL.Lib.Collections.Spread<ILayer> collectedLayers;
                 try
                 {
@@ -163,18 +163,18 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                     // count is the shortest length. With the two-point spreads from __Create__, at
                     // most two arrows are drawn, however many transformations come in. Extra
                     // transformations, colours or axis values are ignored.
-                    while (Transformations_1.MoveNext() && Radius_To_In_1.MoveNext() && Radius_From_In_1.MoveNext() && Colors_1.MoveNext() && i_Active_Axis_2.MoveNext())
+                    while (transformationsEnumerator.MoveNext() && linePointsAEnumerator.MoveNext() && linePointsBEnumerator.MoveNext() && colorsEnumerator.MoveNext() && activeAxisEnumerator.MoveNext())
                     {
-                        Matrix Transformations_Item8 = Transformations_1.Current;
-                        Vector2 Radius_To_In_Item11 = Radius_To_In_1.Current;
-                        Vector2 Radius_From_In_Item12 = Radius_From_In_1.Current;
-                        Color4 Colors_Item9 = Colors_1.Current;
-                        float i_Active_Axis_Item10 = i_Active_Axis_2.Current;
+                        Matrix transformation = transformationsEnumerator.Current;
+                        Vector2 linePointA = linePointsAEnumerator.Current;
+                        Vector2 linePointB = linePointsBEnumerator.Current;
+                        Color4 color = colorsEnumerator.Current;
+                        float activeAxis = activeAxisEnumerator.Current;
                         // A new ItemState and its three nodes are created only for an index that
                         // had none on the last call. Existing indices keep their nodes.
-                        if (!__loop__enumerator4.MoveNext<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState>(out var item))
+                        if (!loopIterator.MoveNext<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState>(out var item))
                         {
-                            __loop__enumerator4.Add(item = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState());
+                            loopIterator.Add(item = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.ItemState());
                         
                             _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS arrowLayer = _VL_Skia_.Graphics.Skia.Layers.Arrow_LkmkJWVjwT1N0iaFX8x0DS.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "Foid1uCFaLlPzMVrsNs9SN"));
                         
@@ -191,17 +191,17 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
 
                         // The colour is adjusted by the active-axis value before stroking, so each
                         // arrow's colour depends on its own axis entry.
-                        _Operations_.Highlight(Colors_Item9, i_Active_Axis_Item10, out Color4 highlightOut);
+                        _Operations_.Highlight(color, activeAxis, out Color4 highlightOut);
                         // Stroke width is passed as 0. The join and cap come from the shared
                         // static fields.
                         var strokeNode = item.StrokePaint.Update(_VL_Skia_.Graphics.Skia.SkiaPaint_R.CreateDefault(), highlightOut, 0f, LineJoin, LineCap, 0f, out var strokeOut);
                         // Item i passes LinePointsA[i] and LinePointsB[i] as the two arrow points,
                         // followed by fixed size values 0.35 and 0.16. The arrow is built in local
                         // space.
-                        var arrowNode = item.ArrowLayer.Update(Radius_To_In_Item11, Radius_From_In_Item12, 0.35f, 0.16f, false, strokeOut, true, out var arrowOut);
+                        var arrowNode = item.ArrowLayer.Update(linePointA, linePointB, 0.35f, 0.16f, false, strokeOut, true, out var arrowOut);
                         // The placement matrix is applied after the arrow is built, so the anchor
                         // values stay in unit space whatever the transformation.
-                        var transformNode = item.TransformLayer.Update(arrowOut, Transformations_Item8, out VL.Skia.ILayer transformOut);
+                        var transformNode = item.TransformLayer.Update(arrowOut, transformation, out VL.Skia.ILayer transformOut);
                     
                         // In an immutable context, the ItemState is replaced only if one of the
                         // nodes returned a different instance. Otherwise the same reference is
@@ -228,8 +228,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
 
                         // The state must be handed back for every index visited. Otherwise that
                         // index's nodes are not carried into the committed lifetime.
-                        __loop__enumerator4.Update(item);
-                        __spread_builder_5.Add(transformOut);
+                        loopIterator.Update(item);
+                        layersBuilder.Add(transformOut);
                         j++;
                     }
                 }
@@ -237,38 +237,38 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 {
                     // This runs even if a node throws, so the three enumerators are always
                     // disposed. The span enumerators need no disposal.
-                    Transformations_1.Dispose();
-                    Colors_1.Dispose();
-                    i_Active_Axis_2.Dispose();
+                    transformationsEnumerator.Dispose();
+                    colorsEnumerator.Dispose();
+                    activeAxisEnumerator.Dispose();
                     // The lifetime and the layer spread are committed in the finally block. A
                     // failed loop still leaves a consistent state holding the items visited so
                     // far.
-                    __loop__4 = __loop__enumerator4.Commit();
+                    loopLifetime = loopIterator.Commit();
                 
-                    collectedLayers = __spread_builder_5.Commit();
+                    collectedLayers = layersBuilder.Commit();
                 }
 
-                System.Collections.Generic.IEnumerable<ILayer> __spread_builder_5_all = collectedLayers;
+                System.Collections.Generic.IEnumerable<ILayer> allLayers = collectedLayers;
 
-                bool clipToBoundsIn_7 = false;
-                bool flattenGroupsIn_7 = true;
+                bool clipToBounds = false;
+                bool flattenGroups = true;
                 // No clipping to bounds, and nested groups are flattened. When the loop ran zero
                 // times, the group receives an empty sequence.
-                var groupNode = loopState.GroupLayer.Update(__spread_builder_5_all, clipToBoundsIn_7, flattenGroupsIn_7, out VL.Skia.ILayer __l_result__8);
+                var groupNode = loopState.GroupLayer.Update(allLayers, clipToBounds, flattenGroups, out VL.Skia.ILayer groupOut);
 
-                output = __l_result__8;
+                output = groupOut;
                 // Same rule as for items: a new LoopState is created only if the lifetime, the
                 // collected spread or the group node changed.
                 if (nodeContext.IsImmutable)
                 {
                     loopState = 
-                        System.Collections.Generic.EqualityComparer<VL.AppServices.CompilerServices.Intrinsics.LifetimeManager?>.Default.Equals(__loop__4, loopState.LoopLifetime)
+                        System.Collections.Generic.EqualityComparer<VL.AppServices.CompilerServices.Intrinsics.LifetimeManager?>.Default.Equals(loopLifetime, loopState.LoopLifetime)
                         && System.Collections.Generic.EqualityComparer<global::VL.Lib.Collections.Spread<ILayer>>.Default.Equals(collectedLayers, loopState.CollectedLayers)
                         && System.Collections.Generic.EqualityComparer<_VL_Skia_.Graphics.Skia.Group_Spectral_P>.Default.Equals(groupNode, loopState.GroupLayer)
                             ? loopState
                             : new _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawTranslate_P.LoopState(loopState)
                             {
-                                LoopLifetime = __loop__4,
+                                LoopLifetime = loopLifetime,
                                 
                                 CollectedLayers = collectedLayers,
                                 
@@ -278,7 +278,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 }
                 else
                 {
-                    loopState.LoopLifetime = __loop__4;
+                    loopState.LoopLifetime = loopLifetime;
                     
                     loopState.CollectedLayers = collectedLayers;
                     
@@ -317,10 +317,10 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         }
 
         [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         public DrawTranslate_P __Create__
         
-        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = (global::VL.Model.PinVisibility)2)] VL.Core.NodeContext Node_Context) 
+        ([global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context) 
         {
             // Throws InsufficientExecutionStackException before recursing too deep, instead of
             // overflowing the stack.
@@ -329,41 +329,41 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             Vector2 negativeYAnchor = NegativeYAnchor;
             // The first spread collects the negative ends, x then y. The second, built the same
             // way below, collects the positive ends. Index order must stay the same in both.
-            var __spreadbuilder_3 = VL.Core.Utils.CollectionBuilders.GetBuilder<Vector2>(null, 2);
-            __spreadbuilder_3.Add(negativeXAnchor);
-            __spreadbuilder_3.Add(negativeYAnchor);
-            var Input_In_1 = __spreadbuilder_3.Commit();
-            _VL_Collections_.Collections.Spread._Operations_.Cons<Vector2>(Input_In_1, out var __tuple__4);
+            var negativeAnchorsBuilder = VL.Core.Utils.CollectionBuilders.GetBuilder<Vector2>(null, 2);
+            negativeAnchorsBuilder.Add(negativeXAnchor);
+            negativeAnchorsBuilder.Add(negativeYAnchor);
+            var negativeAnchors = negativeAnchorsBuilder.Commit();
+            _VL_Collections_.Collections.Spread._Operations_.Cons<Vector2>(negativeAnchors, out var linePointsA);
             Vector2 positiveXAnchor = PositiveXAnchor;
             Vector2 positiveYAnchor = PositiveYAnchor;
-            var __spreadbuilder_5 = VL.Core.Utils.CollectionBuilders.GetBuilder<Vector2>(null, 2);
-            __spreadbuilder_5.Add(positiveXAnchor);
-            __spreadbuilder_5.Add(positiveYAnchor);
-            var Input_In_2 = __spreadbuilder_5.Commit();
-            _VL_Collections_.Collections.Spread._Operations_.Cons<Vector2>(Input_In_2, out var __tuple__6);
-            DrawTranslate_P __instance__7 = this;
+            var positiveAnchorsBuilder = VL.Core.Utils.CollectionBuilders.GetBuilder<Vector2>(null, 2);
+            positiveAnchorsBuilder.Add(positiveXAnchor);
+            positiveAnchorsBuilder.Add(positiveYAnchor);
+            var positiveAnchors = positiveAnchorsBuilder.Commit();
+            _VL_Collections_.Collections.Spread._Operations_.Cons<Vector2>(positiveAnchors, out var linePointsB);
+            DrawTranslate_P __instance__ = this;
             // The results are stored as fields so that Update can read the anchor pairs without
             // rebuilding them each frame.
-            this.LinePointsA = __tuple__4;
-            this.__slot_GndhCihnCLCPb5vSsB5w8F = __tuple__6;
-            this.__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum = Input_In_1;
-            this.__pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n = Input_In_2;
-            return __instance__7;
+            this.LinePointsA = linePointsA;
+            this.__slot_GndhCihnCLCPb5vSsB5w8F = linePointsB;
+            this.__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum = negativeAnchors;
+            this.__pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n = positiveAnchors;
+            return __instance__;
         }
         
         [return: global::VL.Core.Import.PinAttribute(Name = "Output", IsState = true)]
-        [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+        [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
         public DrawTranslate_P __CreateDefault__
         
         () 
         {
             VL.Core.NodeContext Node_Context = VL.Core.NodeContext.CurrentRoot;
-            DrawTranslate_P __instance__0 = this;
+            DrawTranslate_P __instance__ = this;
             this.LinePointsA = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
             this.__slot_GndhCihnCLCPb5vSsB5w8F = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
             this.__pin_group_Input_In_VXDvrn93AT7PTKKyVGmNum = default;
             this.__pin_group_Input_In_BgyieP3a5yIM6E3KPKR51n = default;
-            return __instance__0;
+            return __instance__;
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// </summary>
         public DrawTranslate_P
         
-        (DrawTranslate_P other) : base((global::VL.Core.PatchedObject)other) 
+        (DrawTranslate_P other) : base(other) 
         {
             this.LinePointsA = other.LinePointsA;
             this.__slot_GndhCihnCLCPb5vSsB5w8F = other.__slot_GndhCihnCLCPb5vSsB5w8F;

@@ -101,25 +101,25 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.PointsView
         public DrawPoints_P Update([Pin(Name = "Input")] PointInput Input_In, [Pin(Name = "Size")] float Size_In, [Pin(Name = "Paint")] _VL_Skia_.Graphics.Skia.SkiaPaint_R Paint_In, [Pin(Name = "Output")] out _VL_Skia_.Graphics.Skia.Layers.PathLayer_C Output_Out)
         {
             var __context__ = __GetContext__();
-            var gen_LensInput_pp0 = Input_In;
-            var gen_LensInput_pp1 = Size_In;
-            var cache_IsRecomputation_0 = false;
-            var cache_CachedUntypedOutputTuple_0 = __cache_JEIfls8gMEhOObb4zz2h2P;
+            var points = Input_In;
+            var pointSize = Size_In;
+            var isRecomputation = false;
+            var cache = __cache_JEIfls8gMEhOObb4zz2h2P;
             // The first Update after creation finds no cache and starts from an empty path output.
-            if (cache_CachedUntypedOutputTuple_0 is null)
-                cache_CachedUntypedOutputTuple_0 = new(ValueTuple.Create(_VL_Skia_.Graphics.Skia.SKPath._Operations_.CreateDefault()));
-            var cache_AllInputs_0 = ValueTuple.Create(gen_LensInput_pp0, gen_LensInput_pp1);
-            var lens_InputsChanged_0 = cache_CachedUntypedOutputTuple_0.Outputs;
+            if (cache is null)
+                cache = new(ValueTuple.Create(_VL_Skia_.Graphics.Skia.SKPath._Operations_.CreateDefault()));
+            var inputs = ValueTuple.Create(points, pointSize);
+            var outputs = cache.Outputs;
             // The cache is keyed on the points and size together, so changing either one rebuilds
             // the whole path. Paint is not part of the key, so a paint change alone reuses the
             // cached path.
-            if (cache_CachedUntypedOutputTuple_0.InputsChanged(cache_AllInputs_0))
+            if (cache.InputsChanged(inputs))
             {
                 {
-                    var layer = _VL_Skia_.Graphics.Skia.SKPath._Operations_.CreateDefault();
+                    var path = _VL_Skia_.Graphics.Skia.SKPath._Operations_.CreateDefault();
                     // An empty point sequence leaves the path empty. Every point is added
                     // regardless of its active flag; the other split values are not used.
-                    foreach (var point in gen_LensInput_pp0)
+                    foreach (var point in points)
                     {
                         var divisor = __slot_JUBwZlG7dwPPWln1uXW2kd;
                         Stride.Core.Mathematics.Vector2 position;
@@ -130,62 +130,55 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.PointsView
                         int shape_I;
                         int shape_II;
                         point.Split(out position, out active, out stop_I, out stop_II, out stop_III, out shape_I, out shape_II);
-                        var layer1 = layer;
                         // The size input is a diameter and the circle radius is half of it,
                         // because the divisor slot is 2. For example, Size 10 gives circles of
                         // radius 5 centred on each point.
-                        var size = gen_LensInput_pp1 / divisor;
+                        var radius = pointSize / divisor;
                         var dir = __v_Ny0zX6wDEmjP8FV4vhvx8O;
-                        _VL_Skia_.Graphics.Skia.Paths._Operations_.AddCircle(layer1, position, dir, size, out var output);
+                        _VL_Skia_.Graphics.Skia.Paths._Operations_.AddCircle(path, position, dir, radius, out var output);
                         // AddCircle returns the path it produced, and the next point is added to
                         // that returned path, so all circles end up in one path.
-                        layer = output;
+                        path = output;
                     }
-                    lens_InputsChanged_0 = ValueTuple.Create(layer);
-                    cache_CachedUntypedOutputTuple_0 = cache_CachedUntypedOutputTuple_0.Update(cache_AllInputs_0, __context__.IsImmutable, cache_IsRecomputation_0, default, lens_InputsChanged_0);
+                    outputs = ValueTuple.Create(path);
+                    cache = cache.Update(inputs, __context__.IsImmutable, isRecomputation, default, outputs);
                 }
             }
             else
-                cache_CachedUntypedOutputTuple_0.Update(cache_AllInputs_0, __context__.IsImmutable, cache_IsRecomputation_0);
-            var gen_Se_pp0 = lens_InputsChanged_0.Item1;
+                cache.Update(inputs, __context__.IsImmutable, isRecomputation);
+            var cachedPath = outputs.Item1;
             // Any is computed fresh on every call, not cached. An empty input therefore tells
             // DrawPath to draw nothing, even though an empty path is still passed.
-            _VL_Collections_.Collections.Sequence._Operations_.Any(gen_LensInput_pp0, out var gen_Se_pp1);
-            var gen_patch_pp0 = gen_Se_pp0;
-            var gen_patch_pp1 = Paint_In;
-            var gen_patch_pp2 = gen_Se_pp1;
-            var lens_Update_patch_pp0_0 = gen_patch_pp0;
-            var lens_Update_patch_pp1_0 = gen_patch_pp1;
-            var lens_Update_patch_pp2_0 = gen_patch_pp2;
-            var gen_node_pp0 = default(_VL_Skia_.Graphics.Skia.Layers.PathLayer_C);
-            var call_0 = __p_ECOcKNJmK9VO0CSDYi8U9z;
-            call_0 = call_0.Update(lens_Update_patch_pp0_0, lens_Update_patch_pp1_0, lens_Update_patch_pp2_0, ref gen_node_pp0);
-            Output_Out = gen_node_pp0;
-            var on_return_0 = this;
+            _VL_Collections_.Collections.Sequence._Operations_.Any(points, out var hasPoints);
+            var pathLayer = default(_VL_Skia_.Graphics.Skia.Layers.PathLayer_C);
+            var drawPath = __p_ECOcKNJmK9VO0CSDYi8U9z;
+            drawPath = drawPath.Update(cachedPath, Paint_In, hasPoints, ref pathLayer);
+            Output_Out = pathLayer;
+            var result = this;
             // In an immutable context a new node is returned only when the cache or the DrawPath
             // instance changed, so an unchanged node keeps its identity. Otherwise the fields are
             // updated in place.
             if (__context__.IsImmutable)
             {
                 DrawPoints_P node;
-                if (object.Equals(cache_CachedUntypedOutputTuple_0, this.__cache_JEIfls8gMEhOObb4zz2h2P) && object.Equals(call_0, this.__p_ECOcKNJmK9VO0CSDYi8U9z))
+                if (object.Equals(cache, this.__cache_JEIfls8gMEhOObb4zz2h2P) && object.Equals(drawPath, this.__p_ECOcKNJmK9VO0CSDYi8U9z))
                 {
-                    node = on_return_0;
+                    node = result;
                 }
                 else
                 {
                     node = new(this);
-                    node.__cache_JEIfls8gMEhOObb4zz2h2P = cache_CachedUntypedOutputTuple_0;
-                    node.__p_ECOcKNJmK9VO0CSDYi8U9z = call_0;
+                    node.__cache_JEIfls8gMEhOObb4zz2h2P = cache;
+                    node.__p_ECOcKNJmK9VO0CSDYi8U9z = drawPath;
                 }
-                on_return_0 = node;
+                result = node;
             }
             else
             {
-                __cache_JEIfls8gMEhOObb4zz2h2P = cache_CachedUntypedOutputTuple_0;
-                __p_ECOcKNJmK9VO0CSDYi8U9z = call_0;
+                __cache_JEIfls8gMEhOObb4zz2h2P = cache;
+                __p_ECOcKNJmK9VO0CSDYi8U9z = drawPath;
             }
-            return on_return_0;
+            return result;
         }
 
         [Smell(SymbolSmell.Advanced | SymbolSmell.Obsolete | SymbolSmell.Internal | SymbolSmell.Hidden)]
@@ -193,15 +186,15 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.PointsView
         public DrawPoints_P __Create__([Pin(Visibility = PinVisibility.Hidden, Name = "Node Context")] NodeContext Node_Context)
         {
             RuntimeHelpers.EnsureSufficientExecutionStack();
-            var gen_node_pp0 = Node_Context;
-            var outputCache_0 = __p_ECOcKNJmK9VO0CSDYi8U9z;
+            var context = Node_Context;
+            var drawPath = __p_ECOcKNJmK9VO0CSDYi8U9z;
             do
             {
-                outputCache_0 = _VL_Skia_.Graphics.Skia.Layers.DrawPath_P.Create(gen_node_pp0.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "ECEaFRUxW2UH3CGUCc6R6g"));
+                drawPath = _VL_Skia_.Graphics.Skia.Layers.DrawPath_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "ECEaFRUxW2UH3CGUCc6R6g"));
             }
             while (false);
             var node = this;
-            __p_ECOcKNJmK9VO0CSDYi8U9z = outputCache_0;
+            __p_ECOcKNJmK9VO0CSDYi8U9z = drawPath;
             __cache_JEIfls8gMEhOObb4zz2h2P = null;
             return node;
         }
