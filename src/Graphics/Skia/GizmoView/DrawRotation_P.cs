@@ -70,8 +70,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         public static _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P Create([VL.Core.Import.PinAttribute(Visibility=VL.Model.PinVisibility.Hidden, Name="Node Context")] VL.Core.NodeContext @Node_Context)
         {
             @Node_Context = @Node_Context.@WithDefinitionId(@"H6rm2cLj0UALqDyqHSchls", @"RZRhP6n3lxjMwbcYwFiITL");
-            @DrawRotation_P __state = new @DrawRotation_P(@Node_Context, VL.Core.PatchedObject.NewIdentity());
-            return @__state.@__Create__(@Node_Context);
+            @DrawRotation_P @instance = new @DrawRotation_P(@Node_Context, VL.Core.PatchedObject.NewIdentity());
+            return @instance.@__Create__(@Node_Context);
         }
 
         [VL.Core.CompilerServices.CreateDefaultAttribute]
@@ -106,7 +106,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId="H6rm2cLj0UALqDyqHSchls", Name="Update", PersistentId="GWJN8bkJlniP7gBLVeX0gD")]
         public _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.@DrawRotation_P @Update([VL.Core.Import.PinAttribute(Name="Transformation")] Stride.Core.Mathematics.@Matrix @Transformation_In, [VL.Core.Import.PinAttribute(Name="Color")] Stride.Core.Mathematics.@Color4 @Color_In, [VL.Core.Import.PinAttribute(Name="Is Active")] System.Single @Is_Active_In, [VL.Core.Import.PinAttribute(Name="Enabled")] System.Boolean @Enabled_In, [VL.Core.Import.PinAttribute(Name="Output")] out VL.Skia.ILayer @Output_Out)
         {
-            var @__state = base.__GetContext__();
+            var @context = base.__GetContext__();
             var @transformation = @Transformation_In;
             var @enabled = @Enabled_In;
             var @color = @Color_In;
@@ -115,7 +115,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             // The Circle, Stroke and Transform nodes live in one holder object kept in a single
             // field. Restore yields null until the first enabled frame, so the holder and its
             // three nodes are built lazily here and not in Create.
-            var @holder = VL.AppServices.@CompilationHelper.@Restore<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi>(@__if_OvvUQsjuDctOXuWsgOxww7, @__state);
+            var @holder = VL.AppServices.@CompilationHelper.@Restore<global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi>(@__if_OvvUQsjuDctOXuWsgOxww7, @context);
             // While disabled, the holder is neither created nor updated, and any nodes already
             // built stay in the field unchanged. Re-enabling resumes with the same node instances
             // instead of recreating them.
@@ -124,9 +124,9 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 if (@holder == null)
                 {
                     @holder = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi();
-                    @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF = _VL_Skia_.Graphics.Skia.Layers.@Circle_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TxHSeKeHhxBOlZlIoT7kEF"));
-                    @holder.@__p_DbpBpqX6mzzQHe8heOAWCn = _VL_Skia_.Graphics.Skia.Paint.@Stroke_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"DbpBpqX6mzzQHe8heOAWCn"));
-                    @holder.@__p_QgrXmGND9N8Mg5i5YojFV1 = _VL_Skia_.Graphics.Skia.Transform.@Transform_P.@Create(@__state.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"QgrXmGND9N8Mg5i5YojFV1"));
+                    @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF = _VL_Skia_.Graphics.Skia.Layers.@Circle_P.@Create(@context.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TxHSeKeHhxBOlZlIoT7kEF"));
+                    @holder.@__p_DbpBpqX6mzzQHe8heOAWCn = _VL_Skia_.Graphics.Skia.Paint.@Stroke_P.@Create(@context.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"DbpBpqX6mzzQHe8heOAWCn"));
+                    @holder.@__p_QgrXmGND9N8Mg5i5YojFV1 = _VL_Skia_.Graphics.Skia.Transform.@Transform_P.@Create(@context.@CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"QgrXmGND9N8Mg5i5YojFV1"));
                 }
                 // The stroke width is read from a static slot initialised to 0. A stroke width of
                 // zero in SkiaSharp draws a hairline, one device pixel wide whatever the
@@ -168,7 +168,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 // In an immutable context the holder is never mutated in place. A copy is made
                 // only when at least one node instance changed, so unchanged frames keep reference
                 // identity. That lets the outer check below also reuse this instance.
-                if (@__state.@IsImmutable)
+                if (@context.@IsImmutable)
                 {
                     global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P.__MYu9nERkNinPbh5OAEoKwi @newHolder;
                     if (object.Equals(@stroke, @holder.@__p_DbpBpqX6mzzQHe8heOAWCn) && object.Equals(@circle, @holder.@__p_TxHSeKeHhxBOlZlIoT7kEF) && object.Equals(@transform, @holder.@__p_QgrXmGND9N8Mg5i5YojFV1))
@@ -200,29 +200,29 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 @layer = global::_VL_Skia_.Graphics.Skia.Layer._Operations_.@CreateDefault();
             }
             @Output_Out = @layer;
-            var @__o = this;
+            var @result = this;
             // The same copy-on-change rule applies to the patch itself. A new DrawRotation_P is
             // allocated only when the holder reference differs from the stored one. Otherwise this
             // instance is returned as is.
-            if (@__state.@IsImmutable)
+            if (@context.@IsImmutable)
             {
                 global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @patchedObject;
                 if (object.Equals(@holder, @__if_OvvUQsjuDctOXuWsgOxww7))
                 {
-                    @patchedObject = @__o;
+                    @patchedObject = @result;
                 }
                 else
                 {
                     @patchedObject = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
                     @patchedObject.@__if_OvvUQsjuDctOXuWsgOxww7 = @holder;
                 }
-                @__o = @patchedObject;
+                @result = @patchedObject;
             }
             else
             {
                 @__if_OvvUQsjuDctOXuWsgOxww7 = @holder;
             }
-            return @__o;
+            return @result;
         }
 
         [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
@@ -295,26 +295,26 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// </summary>
         internal DrawRotation_P __WITH__(System.Object @__if_OvvUQsjuDctOXuWsgOxww7)
         {
-            var @__o = this;
+            var @result = this;
             if (@__GetContext__().IsImmutable)
             {
                 global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P @patchedObject;
                 if (object.Equals(@__if_OvvUQsjuDctOXuWsgOxww7, this.@__if_OvvUQsjuDctOXuWsgOxww7))
                 {
-                    @patchedObject = @__o;
+                    @patchedObject = @result;
                 }
                 else
                 {
                     @patchedObject = new global::_VL_EditingFramework_Skia_.Graphics.Skia.GizmoView.DrawRotation_P(this);
                     @patchedObject.@__if_OvvUQsjuDctOXuWsgOxww7 = @__if_OvvUQsjuDctOXuWsgOxww7;
                 }
-                @__o = @patchedObject;
+                @result = @patchedObject;
             }
             else
             {
                 this.@__if_OvvUQsjuDctOXuWsgOxww7 = @__if_OvvUQsjuDctOXuWsgOxww7;
             }
-            return @__o;
+            return @result;
         }
 
         protected override System.Object @__ReadProperty__(string key)

@@ -158,7 +158,6 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 global::VL.Lib.Collections.Spread<ILayer> collectedLayers;
                 try
                 {
-                    int j = 0;
                     // The loop ends as soon as any of the five sources runs out, so the arrow
                     // count is the shortest length. With the two-point spreads from __Create__, at
                     // most two arrows are drawn, however many transformations come in. Extra
@@ -230,7 +229,6 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                         // index's nodes are not carried into the committed lifetime.
                         loopIterator.Update(item);
                         layersBuilder.Add(transformOut);
-                        j++;
                     }
                 }
                 finally
@@ -357,7 +355,6 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         
         () 
         {
-            VL.Core.NodeContext Node_Context = VL.Core.NodeContext.CurrentRoot;
             DrawTranslate_P __instance__ = this;
             this.LinePointsA = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
             this.__slot_GndhCihnCLCPb5vSsB5w8F = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Vector2>();
@@ -372,7 +369,6 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         /// </summary>
         public void Dispose()
         {
-            var nodeContext = __GetContext__();
             try
             {}
             finally
