@@ -14,7 +14,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "Kc2FcENFbBUNDCGPyKYRT2", Name = "IsLeftDoubleClick")]
     [VL.Core.CompilerServices.NameAttribute("IsLeftDoubleClick")]
-    [VL.Core.Import.Smell((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.Smell(VL.Core.SymbolSmell.Internal)]
     public sealed class IsLeftDoubleClick_P: PatchedObject<IsLeftDoubleClick_P> , global::System.IDisposable
     {
         
@@ -36,7 +36,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "PT2QmtfxULFLnQ3K9fZIun", Name = "Create")]
         [VL.Core.CompilerServices.CreateNewAttribute()]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public static IsLeftDoubleClick_P Create([VL.Core.Import.Pin(Name = "Node Context",Visibility = VL.Model.PinVisibility.Hidden)] NodeContext Node_Context)
         {
@@ -48,7 +48,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.CreateDefaultAttribute()]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public static IsLeftDoubleClick_P CreateDefault()
         {
@@ -71,17 +71,17 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "OTzxHU8j0pgN7siROwahwF", Name = "Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.Pin(Name = "State Output",IsState = true)]
         public IsLeftDoubleClick_P Update([VL.Core.Import.Pin(Name = "Input")] global::VL.Lib.IO.IMouse Input_In, [VL.Core.Import.Pin(Name = "Output")] out bool Output_Out)
         {
-            var nc_9 = this.__GetContext__();
+            var nodeContext = this.__GetContext__();
             // The mouse device exposes its input as an observable of notifications, which feeds
             // the loop below.
-            _CoreLibBasics_.IO.Mouse.MouseDevice._Operations_.Notifications(Input_In, out global::System.IObservable<MouseNotification> Notifications_12);
-            var ForEach_Keep_0_17 = __p_HIdVok1hBMaNxvrey9FdPN;
-            bool IsReactive_22 = false;
-            System.Func<object, MouseNotification, global::System.Tuple<object, bool, bool>> forEach_0 = (Self_8, Input_1_In_7) => 
+            _CoreLibBasics_.IO.Mouse.MouseDevice._Operations_.Notifications(Input_In, out global::System.IObservable<MouseNotification> notifications);
+            var forEachKeep = __p_HIdVok1hBMaNxvrey9FdPN;
+            bool isReactive = false;
+            System.Func<object, MouseNotification, global::System.Tuple<object, bool, bool>> forEachBody = (self, notification) => 
             {
                 // The callback may run on whichever thread raises the mouse event, so the app host
                 // is made current here when none is.
@@ -89,72 +89,72 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                 {
                     // The per-notification state object is restored within this node's context; it
                     // carries no data and exists only so the loop has a state to thread through.
-                    var Self_10 = VL.AppServices.CompilationHelper.Restore<__ItnzzYdyVzVLkspMvIcgYr>(Self_8, nc_9);
+                    var restoredSelf = VL.AppServices.CompilationHelper.Restore<__ItnzzYdyVzVLkspMvIcgYr>(self, nodeContext);
                     // The pass-through slot is always true, so every notification is forwarded to
                     // the output stream rather than filtered out.
-                    bool IsPassThru_22 = __slot_LKDqMEeoQUXO9OoQ6zBRIE;
+                    bool isPassThru = __slot_LKDqMEeoQUXO9OoQ6zBRIE;
                     // A notification counts only when it is a double-click and its buttons equal
                     // the Left slot exactly; the exact equality means a double-click made while
                     // another button is also held yields false.
-                    var Output_3_3_Out = global::VL.Lib.IO.Notifications.NotificationHelpers.IsMouseDoubleClick(Input_1_In_7) && (Input_1_In_7 as global::VL.Lib.IO.Notifications.MouseButtonNotification).Buttons == __slot_UoHE97t1g4wPWBIpVi4hXS;
-                    var returnValue = global::System.Tuple.Create<object, bool, bool>(Self_10, IsPassThru_22, Output_3_3_Out);
+                    var isLeftDoubleClick = global::VL.Lib.IO.Notifications.NotificationHelpers.IsMouseDoubleClick(notification) && (notification as global::VL.Lib.IO.Notifications.MouseButtonNotification).Buttons == __slot_UoHE97t1g4wPWBIpVi4hXS;
+                    var returnValue = global::System.Tuple.Create<object, bool, bool>(restoredSelf, isPassThru, isLeftDoubleClick);
                     return returnValue;
                 }
             };
-            System.Func<object> initialState_0 = () => 
+            System.Func<object> initialState = () => 
             {
                 using (var __frame__ = __GetAppHost__().MakeCurrentIfNone())
                 {
                     return new __ItnzzYdyVzVLkspMvIcgYr();
                 }
             };
-            // The loop state is kept in ForEach_Keep_0_17, and the updated node is written back
+            // The loop state is kept in forEachKeep, and the updated node is written back
             // through the out parameter so it can be stored below.
-            _VL_Reactive_.Reactive.ForEach_Keep._Operations_.Update_H<object, MouseNotification, bool>(ForEach_Keep_0_17, Notifications_12, IsReactive_22, initialState_0, forEach_0, out ForEach_Keep_0_17, out var Output_2_4_Out);
-            var Sampler_21_17 = __p_Cl7cO9Dqg12Ll9lnxO4Ebl;
+            _VL_Reactive_.Reactive.ForEach_Keep._Operations_.Update_H<object, MouseNotification, bool>(forEachKeep, notifications, isReactive, initialState, forEachBody, out forEachKeep, out var doubleClicks);
+            var sampler = __p_Cl7cO9Dqg12Ll9lnxO4Ebl;
             // Sampling turns the pushed event stream into a per-frame value; Value is the latest
             // result collected since the last sample.
-            _VL_Reactive_.Reactive.Sampler._Operations_.Sample_H<bool>(Sampler_21_17, Output_2_4_Out, out Sampler_21_17, out var Output_23_7, out var Value_23_8);
-            var returnValue_19 = Value_23_8;
-            Output_Out = returnValue_19;
-            var returnValue_1 = this;
+            _VL_Reactive_.Reactive.Sampler._Operations_.Sample_H<bool>(sampler, doubleClicks, out sampler, out var onData, out var value);
+            var output = value;
+            Output_Out = output;
+            var result = this;
             // In an immutable context the node is never mutated: a copy holding the new sub-nodes
             // is returned only when one of them changed, otherwise this same instance is returned.
             if (__GetContext__().IsImmutable)
             {
-                returnValue_1 = Equals(ForEach_Keep_0_17, __p_HIdVok1hBMaNxvrey9FdPN) && Equals(Sampler_21_17, __p_Cl7cO9Dqg12Ll9lnxO4Ebl) ? (returnValue_1) : 
+                result = Equals(forEachKeep, __p_HIdVok1hBMaNxvrey9FdPN) && Equals(sampler, __p_Cl7cO9Dqg12Ll9lnxO4Ebl) ? (result) : 
                 (new IsLeftDoubleClick_P(this) {
-                    __p_HIdVok1hBMaNxvrey9FdPN = ForEach_Keep_0_17, 
-                    __p_Cl7cO9Dqg12Ll9lnxO4Ebl = Sampler_21_17});
+                    __p_HIdVok1hBMaNxvrey9FdPN = forEachKeep, 
+                    __p_Cl7cO9Dqg12Ll9lnxO4Ebl = sampler});
             }
             else
             {
-                __p_HIdVok1hBMaNxvrey9FdPN = ForEach_Keep_0_17;
-                __p_Cl7cO9Dqg12Ll9lnxO4Ebl = Sampler_21_17;
+                __p_HIdVok1hBMaNxvrey9FdPN = forEachKeep;
+                __p_Cl7cO9Dqg12Ll9lnxO4Ebl = sampler;
             }
-            return returnValue_1;
+            return result;
         }
         
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public IsLeftDoubleClick_P __Create__([VL.Core.Import.Pin(Name = "Node Context",Visibility = VL.Model.PinVisibility.Hidden)] NodeContext Node_Context)
         {
             // Throws before the stack overflows when nested node creation goes too deep.
             global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            var nc_14 = Node_Context;
-            var Node = __p_Cl7cO9Dqg12Ll9lnxO4Ebl;
+            var nodeContext = Node_Context;
+            var sampler = __p_Cl7cO9Dqg12Ll9lnxO4Ebl;
             // The sampler is created first and the ForEach loop second, each assigned to its field
             // only after both exist.
-            Node = _VL_Reactive_.Reactive.Sampler._Operations_.CreateDefault_H<bool>();
-            var Node_2 = __p_HIdVok1hBMaNxvrey9FdPN;
-            _VL_Reactive_.Reactive.ForEach_Keep._Operations_.Create_H<object, MouseNotification, bool>(nc_14.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "HIsRhm1xPJbGlrpsk0XcKR"), out Node_2);
+            sampler = _VL_Reactive_.Reactive.Sampler._Operations_.CreateDefault_H<bool>();
+            var forEachKeep = __p_HIdVok1hBMaNxvrey9FdPN;
+            _VL_Reactive_.Reactive.ForEach_Keep._Operations_.Create_H<object, MouseNotification, bool>(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "HIsRhm1xPJbGlrpsk0XcKR"), out forEachKeep);
             var Dummy_Node_ = this;
-            __p_Cl7cO9Dqg12Ll9lnxO4Ebl = Node;
-            __p_HIdVok1hBMaNxvrey9FdPN = Node_2;
+            __p_Cl7cO9Dqg12Ll9lnxO4Ebl = sampler;
+            __p_HIdVok1hBMaNxvrey9FdPN = forEachKeep;
             return Dummy_Node_;
         }
         
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public IsLeftDoubleClick_P __CreateDefault__()
         {

@@ -3,7 +3,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
 [System.SerializableAttribute()]
 [VL.AppServices.CompilerServices.Element(DocumentId="H6rm2cLj0UALqDyqHSchls",PersistentId="JCesGMvLRB1OQquysJanjy",Name="OSD")]
 [VL.Core.CompilerServices.Name("OSD")]
-[VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+[VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
 public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     [System.ThreadStaticAttribute()]
     private static OSD_P __instanceBeingConstructed__;
@@ -15,7 +15,7 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     [VL.Core.CompilerServices.CreateNew()]
     [VL.Core.CompilerServices.ShowCategory(true)]
     [VL.AppServices.CompilerServices.Element(DocumentId="H6rm2cLj0UALqDyqHSchls",PersistentId="QisCqO4lrnQLqEH0P2sevS",Name="Create")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
     public static OSD_P Create([VL.Core.Import.PinAttribute(Name="Node Context",Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context) {
         Node_Context = Node_Context.WithDefinitionId("H6rm2cLj0UALqDyqHSchls", "JCesGMvLRB1OQquysJanjy");
         return new OSD_P(Node_Context, VL.Core.PatchedObject.NewIdentity()).__Create__(Node_Context);
@@ -25,7 +25,7 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     [VL.Core.CompilerServices.CreateDefault()]
     [VL.Core.CompilerServices.ShowCategory(true)]
     [VL.AppServices.CompilerServices.Element(Name="CreateDefault")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
     public static OSD_P CreateDefault() {
         // A non-null value here means CreateDefault was re-entered on this thread while an
         // instance was still being built; that recursion is reported instead of looping.
@@ -45,7 +45,7 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     [return: VL.Core.Import.PinAttribute(Name="State Output",IsState=true)]
     [VL.AppServices.CompilerServices.Element(DocumentId="H6rm2cLj0UALqDyqHSchls",PersistentId="IWkeTESOAy1M3zp3Nvi2QY",Name="Update")]
     [VL.Core.CompilerServices.ShowCategory(true)]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
     public OSD_P Update([VL.Core.Import.PinAttribute(Name="Scale")] bool Scale_In, [VL.Core.Import.PinAttribute(Name="Rotate")] bool Rotate_In, [VL.Core.Import.PinAttribute(Name="Translate")] bool Translate_In, [VL.Core.Import.PinAttribute(Name="Offset")] Stride.Core.Mathematics.Vector2 Offset_In, [VL.Core.Import.PinAttribute(Name="Enabled")] [VL.AppServices.CompilerServices.SerializedDefaultValue("True", false)] bool Enabled_In, [VL.Core.Import.PinAttribute(Name="Output")] out VL.Skia.ILayer Output_Out) {
         var nodeContext = this.__GetContext__();
         var scale = Scale_In;
@@ -62,154 +62,154 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
         // When disabled, the stored state is left untouched and only an empty default layer is
         // output, so text, font and cache survive a disable/enable cycle.
         if (enabled) {
-            float __tmp__40;
-            Stride.Core.Mathematics.Vector2 __tmp__41;
-            Stride.Core.Mathematics.Vector2 __tmp__42;
-            bool __tmp__43;
-            global::VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2>, System.ValueTuple<string>> __tmp__44;
-            global::System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2> __tmp__45;
-            global::System.ValueTuple<string> __tmp__46;
-            string __tmp__47;
-            global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P __tmp__48;
-            global::_VL_Skia_.Graphics.Skia.SkiaPaint_R __tmp__49;
-            global::VL.Lib.Text.FontList __tmp__50;
-            global::SkiaSharp.SKTypefaceStyle __tmp__51;
-            Stride.Core.Mathematics.Color4 __tmp__52;
-            float __tmp__53;
-            global::SkiaSharp.SKTextAlign __tmp__54;
-            global::VL.Skia.VerticalTextAlignment __tmp__55;
-            bool __tmp__56;
-            global::_VL_Skia_.Graphics.Skia.SkiaPaint_R __tmp__57 = default;
-            global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P __tmp__58;
-            VL.Lib.Mathematics.RectangleAnchor __tmp__59;
-            bool __tmp__60;
-            VL.Skia.ILayer __tmp__61 = default;
-            VL.Lib.Collections.Spread<Stride.Core.Mathematics.Vector2> __tmp__62 = default;
-            VL.Skia.SetSpaceUpstream __tmp__63;
-            VL.Skia.Sizing __tmp__64;
-            float __tmp__65;
-            float __tmp__66;
-            VL.Lib.Mathematics.RectangleAnchor __tmp__67;
-            VL.Skia.ILayer __tmp__68;
+            float fontSize;
+            Stride.Core.Mathematics.Vector2 textSize;
+            Stride.Core.Mathematics.Vector2 textPosition;
+            bool disposeOutputs;
+            global::VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2>, System.ValueTuple<string>> cache;
+            global::System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2> cacheInputs;
+            global::System.ValueTuple<string> cacheOutputs;
+            string text;
+            global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P fontAndParagraph;
+            global::_VL_Skia_.Graphics.Skia.SkiaPaint_R paintInput;
+            global::VL.Lib.Text.FontList familyName;
+            global::SkiaSharp.SKTypefaceStyle style;
+            Stride.Core.Mathematics.Color4 color;
+            float lineSpacing;
+            global::SkiaSharp.SKTextAlign horizontalAlignment;
+            global::VL.Skia.VerticalTextAlignment verticalAlignment;
+            bool wrap;
+            global::_VL_Skia_.Graphics.Skia.SkiaPaint_R paint = default;
+            global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P textNode;
+            VL.Lib.Mathematics.RectangleAnchor anchor;
+            bool textEnabled;
+            VL.Skia.ILayer textLayer = default;
+            VL.Lib.Collections.Spread<Stride.Core.Mathematics.Vector2> textBounds = default;
+            VL.Skia.SetSpaceUpstream withinSpace;
+            VL.Skia.Sizing sizing;
+            float width;
+            float height;
+            VL.Lib.Mathematics.RectangleAnchor origin;
+            VL.Skia.ILayer layerOutput;
             // The three child nodes are created once with sub-contexts keyed by their persistent
             // ids; those ids must stay stable or the children lose their identity across updates.
             if ((__state == null)) {
                 __state = new OSD_P.__U0VZTz4HZkGNJNWxuIibcq();
-                global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P __tmp__0;
-                __tmp__0 = __state.__p_PHKvVkNDIuNOW4bd1UZVNA;
-                __tmp__0 = global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "PHNwBcCQFvRDK1yp0XCAGB"));
-                __state.__p_PHKvVkNDIuNOW4bd1UZVNA = __tmp__0;
-                global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P __tmp__1;
-                __tmp__1 = __state.__p_NVRTs1iK9wGNsMO2Oy5Eli;
-                __tmp__1 = global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "NVMAk6hW3dFBsEU7Fs9Yun"));
-                __state.__p_NVRTs1iK9wGNsMO2Oy5Eli = __tmp__1;
-                VL.Skia.SetSpaceUpstream __tmp__2;
-                __tmp__2 = __state.__p_ERgZIqreBukOMpeXjn3vWf;
-                global::_VL_Skia_.Graphics.Skia.Transform.WithinSpace._Operations_.Create_H(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "ERsAUomrLtsWIrdAsa8dOi"), out __tmp__2);
-                __state.__p_ERgZIqreBukOMpeXjn3vWf = __tmp__2;
+                global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P createdText;
+                createdText = __state.__p_PHKvVkNDIuNOW4bd1UZVNA;
+                createdText = global::_VL_Skia_.Graphics.Skia.Layers.Text.Text_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "PHNwBcCQFvRDK1yp0XCAGB"));
+                __state.__p_PHKvVkNDIuNOW4bd1UZVNA = createdText;
+                global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P createdFontAndParagraph;
+                createdFontAndParagraph = __state.__p_NVRTs1iK9wGNsMO2Oy5Eli;
+                createdFontAndParagraph = global::_VL_Skia_.Graphics.Skia.Text.FontAndParagraph_P.Create(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "NVMAk6hW3dFBsEU7Fs9Yun"));
+                __state.__p_NVRTs1iK9wGNsMO2Oy5Eli = createdFontAndParagraph;
+                VL.Skia.SetSpaceUpstream createdWithinSpace;
+                createdWithinSpace = __state.__p_ERgZIqreBukOMpeXjn3vWf;
+                global::_VL_Skia_.Graphics.Skia.Transform.WithinSpace._Operations_.Create_H(nodeContext.CreateSubContext("H6rm2cLj0UALqDyqHSchls", "ERsAUomrLtsWIrdAsa8dOi"), out createdWithinSpace);
+                __state.__p_ERgZIqreBukOMpeXjn3vWf = createdWithinSpace;
             }
-            __tmp__40 = __slot_DWFrgmWZSXQPjfwiTEWMRf;
-            __tmp__41 = __slot_NIpSGKQ3mEyO7q5lNCuAjy;
-            __tmp__42 = __slot_J0Iu52iuXsSNeCuX1PT4Hw;
+            fontSize = __slot_DWFrgmWZSXQPjfwiTEWMRf;
+            textSize = __slot_NIpSGKQ3mEyO7q5lNCuAjy;
+            textPosition = __slot_J0Iu52iuXsSNeCuX1PT4Hw;
             // This is a constant zero, so the cache recomputes only when InputsChanged reports a
             // new flag or offset.
-            int __tmp__v__ = 0;
+            int forceRecompute = 0;
             // With this false, old cached outputs are never disposed before a recompute, which
             // suits a plain string output.
-            __tmp__43 = false;
-            __tmp__44 = __state.__cache_VCDuYR7DQnbP7UfD8wCDMi;
-            if ((__tmp__44 == null)) {
+            disposeOutputs = false;
+            cache = __state.__cache_VCDuYR7DQnbP7UfD8wCDMi;
+            if ((cache == null)) {
                 // The cache starts with an empty string as its output, which is what the text
                 // shows until the first recompute.
-                __tmp__44 = new global::VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2>, System.ValueTuple<string>>(System.ValueTuple.Create(""));
+                cache = new global::VL.AppServices.CompilerServices.Intrinsics.CacheManager<System.ValueTuple<bool, bool, bool, Stride.Core.Mathematics.Vector2>, System.ValueTuple<string>>(System.ValueTuple.Create(""));
             }
             // The scale, rotate and translate flags and the offset are the cache key, as all four
             // go into FormatData.
-            __tmp__45 = System.ValueTuple.Create(scale, rotate, translate, offset);
-            __tmp__46 = __tmp__44.Outputs;
-            if ((__tmp__v__ != 0)
-                        || __tmp__44.InputsChanged(__tmp__45)) {
-                if (__tmp__43) {
-                    __tmp__44.DisposeOutputs();
+            cacheInputs = System.ValueTuple.Create(scale, rotate, translate, offset);
+            cacheOutputs = cache.Outputs;
+            if ((forceRecompute != 0)
+                        || cache.InputsChanged(cacheInputs)) {
+                if (disposeOutputs) {
+                    cache.DisposeOutputs();
                 }
-                string __tmp__88__;
-                global::_VL_EditingFramework_Skia_.Graphics.Skia.OSD._Operations_.FormatData(scale, rotate, translate, offset, out __tmp__88__);
-                __tmp__46 = System.ValueTuple.Create(__tmp__88__);
+                string formattedText;
+                global::_VL_EditingFramework_Skia_.Graphics.Skia.OSD._Operations_.FormatData(scale, rotate, translate, offset, out formattedText);
+                cacheOutputs = System.ValueTuple.Create(formattedText);
                 // The new output is handed to Update, and the returned manager replaces the local
                 // one so the state below stores it.
-                __tmp__44 = __tmp__44.Update(__tmp__45, nodeContext.IsImmutable, __tmp__43, null, __tmp__46);
+                cache = cache.Update(cacheInputs, nodeContext.IsImmutable, disposeOutputs, null, cacheOutputs);
             }
             else {
                 // On unchanged inputs the manager is still updated so it tracks this frame, and
                 // the previous string in the tuple read above is reused.
-                __tmp__44.Update(__tmp__45, nodeContext.IsImmutable, __tmp__43);
+                cache.Update(cacheInputs, nodeContext.IsImmutable, disposeOutputs);
             }
-            __tmp__47 = __tmp__46.Item1;
-            __tmp__48 = __state.__p_NVRTs1iK9wGNsMO2Oy5Eli;
-            __tmp__49 = __v_HR2QrbhcjVQQGxAqhv1KKb;
-            __tmp__50 = __v_IOD6n0xEIcuNDzLQex8O3Z;
-            __tmp__51 = global::SkiaSharp.SKTypefaceStyle.Normal;
-            __tmp__52 = __v_G8Rzvl8udw9OdHuCfa8IIs;
+            text = cacheOutputs.Item1;
+            fontAndParagraph = __state.__p_NVRTs1iK9wGNsMO2Oy5Eli;
+            paintInput = __v_HR2QrbhcjVQQGxAqhv1KKb;
+            familyName = __v_IOD6n0xEIcuNDzLQex8O3Z;
+            style = global::SkiaSharp.SKTypefaceStyle.Normal;
+            color = __v_G8Rzvl8udw9OdHuCfa8IIs;
             // Fixed 1.5 is passed to the font node next to the 0.05 size slot; the paint built
             // here reaches the text node through the ref argument.
-            __tmp__53 = 1.5F;
-            __tmp__54 = __v_DE2RqPJFOCTLQPi6DSffGx;
-            __tmp__55 = __v_FEMhT4JUtisMAE6CawZBC6;
-            __tmp__56 = false;
-            __tmp__48 = __tmp__48.Update(__tmp__49, __tmp__50, __tmp__51, __tmp__40, __tmp__52, __tmp__53, __tmp__54, __tmp__55, __tmp__56, ref __tmp__57);
-            __tmp__58 = __state.__p_PHKvVkNDIuNOW4bd1UZVNA;
-            __tmp__59 = __v_GX8DekTRravOyKJCE92trH;
+            lineSpacing = 1.5F;
+            horizontalAlignment = __v_DE2RqPJFOCTLQPi6DSffGx;
+            verticalAlignment = __v_FEMhT4JUtisMAE6CawZBC6;
+            wrap = false;
+            fontAndParagraph = fontAndParagraph.Update(paintInput, familyName, style, fontSize, color, lineSpacing, horizontalAlignment, verticalAlignment, wrap, ref paint);
+            textNode = __state.__p_PHKvVkNDIuNOW4bd1UZVNA;
+            anchor = __v_GX8DekTRravOyKJCE92trH;
             // true is passed to the text node alongside the size slot (-0.1, 0.1) and the position
             // slot (0, 0), with a Center anchor.
-            __tmp__60 = true;
+            textEnabled = true;
             // The text node fills the layer through ref; that layer is what WithinSpace wraps
             // below.
-            __tmp__58 = __tmp__58.Update(__tmp__42, __tmp__41, __tmp__59, __tmp__47, __tmp__57, __tmp__60, ref __tmp__61, ref __tmp__62);
-            __tmp__63 = __state.__p_ERgZIqreBukOMpeXjn3vWf;
-            __tmp__64 = __v_OO96id4gg7hP87PEmc4BLb;
-            __tmp__65 = 0F;
+            textNode = textNode.Update(textPosition, textSize, anchor, text, paint, textEnabled, ref textLayer, ref textBounds);
+            withinSpace = __state.__p_ERgZIqreBukOMpeXjn3vWf;
+            sizing = __v_OO96id4gg7hP87PEmc4BLb;
+            width = 0F;
             // WithinSpace takes ManualSize sizing with 0 and 2 and a BottomLeft origin, which
             // keeps the overlay pinned to a fixed screen corner instead of following the scene's
             // space.
-            __tmp__66 = 2F;
-            __tmp__67 = __v_V7ltsbaMmZ6P0z4SCY66xz;
-            global::_VL_Skia_.Graphics.Skia.Transform.WithinSpace._Operations_.Update_H(__tmp__63, __tmp__61, __tmp__64, __tmp__65, __tmp__66, __tmp__67, out __tmp__63, out __tmp__68);
-            output = __tmp__68;
+            height = 2F;
+            origin = __v_V7ltsbaMmZ6P0z4SCY66xz;
+            global::_VL_Skia_.Graphics.Skia.Transform.WithinSpace._Operations_.Update_H(withinSpace, textLayer, sizing, width, height, origin, out withinSpace, out layerOutput);
+            output = layerOutput;
             // In an immutable context the state object is never mutated; a copy is made only when
             // some child or the cache returned a different instance, so unchanged frames keep the
             // same state reference.
             if (nodeContext.IsImmutable) {
-                bool __tmp__69;
+                bool unchanged;
                 // This chain short-circuits: as soon as one pair differs the rest are skipped and
                 // a new state is built.
-                __tmp__69 = System.Object.Equals(__tmp__44, __state.__cache_VCDuYR7DQnbP7UfD8wCDMi);
-                if (__tmp__69) {
-                    __tmp__69 = System.Object.Equals(__tmp__48, __state.__p_NVRTs1iK9wGNsMO2Oy5Eli);
-                    if (__tmp__69) {
-                        __tmp__69 = System.Object.Equals(__tmp__58, __state.__p_PHKvVkNDIuNOW4bd1UZVNA);
-                        if (__tmp__69) {
-                            __tmp__69 = System.Object.Equals(__tmp__63, __state.__p_ERgZIqreBukOMpeXjn3vWf);
+                unchanged = System.Object.Equals(cache, __state.__cache_VCDuYR7DQnbP7UfD8wCDMi);
+                if (unchanged) {
+                    unchanged = System.Object.Equals(fontAndParagraph, __state.__p_NVRTs1iK9wGNsMO2Oy5Eli);
+                    if (unchanged) {
+                        unchanged = System.Object.Equals(textNode, __state.__p_PHKvVkNDIuNOW4bd1UZVNA);
+                        if (unchanged) {
+                            unchanged = System.Object.Equals(withinSpace, __state.__p_ERgZIqreBukOMpeXjn3vWf);
                         }
                     }
                 }
-                if (!__tmp__69) {
-                    OSD_P.__U0VZTz4HZkGNJNWxuIibcq __tmp__70;
+                if (!unchanged) {
+                    OSD_P.__U0VZTz4HZkGNJNWxuIibcq newState;
                     // The copy constructor carries over every field, and the four assignments then
                     // replace the ones that may have changed.
-                    __tmp__70 = new OSD_P.__U0VZTz4HZkGNJNWxuIibcq(__state);
-                    __tmp__70.__cache_VCDuYR7DQnbP7UfD8wCDMi = __tmp__44;
-                    __tmp__70.__p_NVRTs1iK9wGNsMO2Oy5Eli = __tmp__48;
-                    __tmp__70.__p_PHKvVkNDIuNOW4bd1UZVNA = __tmp__58;
-                    __tmp__70.__p_ERgZIqreBukOMpeXjn3vWf = __tmp__63;
-                    __state = __tmp__70;
+                    newState = new OSD_P.__U0VZTz4HZkGNJNWxuIibcq(__state);
+                    newState.__cache_VCDuYR7DQnbP7UfD8wCDMi = cache;
+                    newState.__p_NVRTs1iK9wGNsMO2Oy5Eli = fontAndParagraph;
+                    newState.__p_PHKvVkNDIuNOW4bd1UZVNA = textNode;
+                    newState.__p_ERgZIqreBukOMpeXjn3vWf = withinSpace;
+                    __state = newState;
                 }
             }
             else {
                 // In a mutable context the same state instance is updated in place.
-                __state.__cache_VCDuYR7DQnbP7UfD8wCDMi = __tmp__44;
-                __state.__p_NVRTs1iK9wGNsMO2Oy5Eli = __tmp__48;
-                __state.__p_PHKvVkNDIuNOW4bd1UZVNA = __tmp__58;
-                __state.__p_ERgZIqreBukOMpeXjn3vWf = __tmp__63;
+                __state.__cache_VCDuYR7DQnbP7UfD8wCDMi = cache;
+                __state.__p_NVRTs1iK9wGNsMO2Oy5Eli = fontAndParagraph;
+                __state.__p_PHKvVkNDIuNOW4bd1UZVNA = textNode;
+                __state.__p_ERgZIqreBukOMpeXjn3vWf = withinSpace;
             }
         }
         else {
@@ -219,16 +219,16 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
         // The same immutable rule applies one level up: the node returns itself while the state
         // reference is unchanged and otherwise returns a copy that holds the new state.
         if (nodeContext.IsImmutable) {
-            bool __tmp__72;
-            __tmp__72 = System.Object.Equals(__state, this.__if_NFgh0rEqWHwPoA1jic9Wy6);
-            if (__tmp__72) {
+            bool stateUnchanged;
+            stateUnchanged = System.Object.Equals(__state, this.__if_NFgh0rEqWHwPoA1jic9Wy6);
+            if (stateUnchanged) {
                 __result__ = this;
             }
             else {
-                OSD_P __tmp__73;
-                __tmp__73 = new OSD_P(this);
-                __tmp__73.__if_NFgh0rEqWHwPoA1jic9Wy6 = __state;
-                __result__ = __tmp__73;
+                OSD_P copy;
+                copy = new OSD_P(this);
+                copy.__if_NFgh0rEqWHwPoA1jic9Wy6 = __state;
+                __result__ = copy;
             }
         }
         else {
@@ -240,7 +240,7 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     }
     
     [return: VL.Core.Import.PinAttribute(IsState=true)]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
     public OSD_P __Create__([VL.Core.Import.PinAttribute(Name="Node Context",Visibility=VL.Model.PinVisibility.Hidden)] VL.Core.NodeContext Node_Context) {
         // This throws instead of overflowing the stack when node creation recurses too deeply.
         System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
@@ -248,7 +248,7 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
     }
     
     [return: VL.Core.Import.PinAttribute(IsState=true)]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
     public OSD_P __CreateDefault__() {
         return this;
     }
@@ -292,14 +292,14 @@ public sealed class OSD_P : VL.Core.PatchedObject<OSD_P>, System.IDisposable {
         // This follows the same copy-on-change rule as Update: identical state returns this, and
         // different state yields a copy when the context is immutable.
         if (base.__GetContext__().IsImmutable) {
-            bool __tmp__147__;
-            __tmp__147__ = System.Object.Equals(__if_NFgh0rEqWHwPoA1jic9Wy6, this.__if_NFgh0rEqWHwPoA1jic9Wy6);
-            if (__tmp__147__) {
+            bool unchanged;
+            unchanged = System.Object.Equals(__if_NFgh0rEqWHwPoA1jic9Wy6, this.__if_NFgh0rEqWHwPoA1jic9Wy6);
+            if (unchanged) {
                 __result__ = this;
             } else {
-                var __tmp__148__ = new OSD_P(this);
-                __tmp__148__.__if_NFgh0rEqWHwPoA1jic9Wy6 = __if_NFgh0rEqWHwPoA1jic9Wy6;
-                __result__ = __tmp__148__;
+                var copy = new OSD_P(this);
+                copy.__if_NFgh0rEqWHwPoA1jic9Wy6 = __if_NFgh0rEqWHwPoA1jic9Wy6;
+                __result__ = copy;
             }
         } else {
             this.__if_NFgh0rEqWHwPoA1jic9Wy6 = __if_NFgh0rEqWHwPoA1jic9Wy6;

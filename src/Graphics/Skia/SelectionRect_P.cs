@@ -9,13 +9,13 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [System.Serializable]
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "TRfGGNccaVnV7w9bSRBlt7", Name = "SelectionRect")]
     [VL.Core.CompilerServices.NameAttribute("SelectionRect")]
-    [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Internal)]
     public sealed class SelectionRect_P : VL.Core.PatchedObject<SelectionRect_P>, System.IDisposable
     {
         [VL.Core.CompilerServices.CreateNewAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "CUDkx3vDXj7MEfX9wVwI18", Name = "Create")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static SelectionRect_P Create([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Optional)] VL.Core.NodeContext Node_Context)
         {
@@ -29,7 +29,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         [VL.Core.CompilerServices.CreateDefaultAttribute]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public static SelectionRect_P CreateDefault()
         {
@@ -102,7 +102,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         #region initialization
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "PxjKSQyetP6NxHxfR5oJQN", Name = "Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public SelectionRect_P Update(
             [VL.Core.Import.PinAttribute(Name = "Position")] Stride.Core.Mathematics.Vector2 Position_In, 
@@ -110,110 +110,100 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             [VL.Core.Import.PinAttribute(Name = "Selection")] out Stride.Core.Mathematics.RectangleF Selection_Out
         )
         {
-            float  h_0;
-            h_0 = __slot_KjqbTndZxdcNgoIc7JoYm5;
-            Stride.Core.Mathematics.Vector2  i_1;
-            i_1 = Position_In;
-            bool  j_2;
-            j_2 = Select_In;
-            _CoreLibBasics_.Control.TogEdge_P  k_3;
-            k_3 = __p_F9cBixjj7itMAdALgGMk8d;
-            bool  l_4;
-            bool  m_5;
+            float  centerWeight;
+            centerWeight = __slot_KjqbTndZxdcNgoIc7JoYm5;
+            Stride.Core.Mathematics.Vector2  position;
+            position = Position_In;
+            bool  select;
+            select = Select_In;
+            _CoreLibBasics_.Control.TogEdge_P  togEdge;
+            togEdge = __p_F9cBixjj7itMAdALgGMk8d;
+            bool  upEdge;
+            bool  downEdge;
             // The first output of TogEdge gates the start-point sample below, so the start
             // position is captured once when the select input changes, not on every frame it is
             // held.
-            k_3 = k_3.Update(j_2, out l_4, out m_5);
-            _CoreLibBasics_.Control.SPH_P<Stride.Core.Mathematics.Vector2>  n_6;
-            n_6 = __p_PfxeObQAfj3LbOKZu41lzz;
+            togEdge = togEdge.Update(select, out upEdge, out downEdge);
+            _CoreLibBasics_.Control.SPH_P<Stride.Core.Mathematics.Vector2>  startHold;
+            startHold = __p_PfxeObQAfj3LbOKZu41lzz;
             // This sample-and-hold keeps the drag's start point; it only takes Position while the
             // edge output is true and otherwise keeps its last value, starting from the default
             // vector.
-            n_6 = n_6.SetValue(i_1, l_4);
-            Stride.Core.Mathematics.Vector2  o_7;
-            n_6 = n_6.GetValue(out o_7);
-            bool  p_8;
-            p_8 = Select_In;
-            Stride.Core.Mathematics.Vector2  q_9;
-            q_9 = Position_In;
-            _CoreLibBasics_.Control.SPH_P<Stride.Core.Mathematics.Vector2>  r_10;
-            r_10 = __p_DYX1i4c23R4OE3S2Ru1sv5;
+            startHold = startHold.SetValue(position, upEdge);
+            Stride.Core.Mathematics.Vector2  startPoint;
+            startHold = startHold.GetValue(out startPoint);
+            _CoreLibBasics_.Control.SPH_P<Stride.Core.Mathematics.Vector2>  currentHold;
+            currentHold = __p_DYX1i4c23R4OE3S2Ru1sv5;
             // This second sample-and-hold follows Position for as long as Select is true. After
             // release it keeps the last held position, so the Selection output stays at the final
             // rectangle instead of collapsing.
-            r_10 = r_10.SetValue(q_9, p_8);
-            Stride.Core.Mathematics.Vector2  s_11;
-            r_10 = r_10.GetValue(out s_11);
-            int ae_12 = (int)(/*Lerp*/1);
-            Stride.Core.Mathematics.Vector2  t_13;
-            t_13 = s_11;
+            currentHold = currentHold.SetValue(position, select);
+            Stride.Core.Mathematics.Vector2  currentPoint;
+            currentHold = currentHold.GetValue(out currentPoint);
+            Stride.Core.Mathematics.Vector2  center;
+            center = currentPoint;
             // The centre is interpolated between the current point and the start point with the
             // slot weight, which is just under one half, so the rectangle sits roughly midway
             // between both points.
-            if (ae_12 != 0) { _CoreLibBasics_._2D.Vector2._Operations_.Lerp(t_13, o_7, h_0, out t_13); }
-            int af_14 = (int)(/*-*/1);
-            Stride.Core.Mathematics.Vector2  u_15;
-            u_15 = s_11;
+            _CoreLibBasics_._2D.Vector2._Operations_.Lerp(center, startPoint, centerWeight, out center);
+            Stride.Core.Mathematics.Vector2  difference;
+            difference = currentPoint;
             // The size is the difference between current and start; it is negative when dragging
             // left or up, which is why both components are made absolute below.
-            if (af_14 != 0) { _CoreLibBasics_._2D.Vector2._Operations_.OperatorMinus(u_15, o_7, out u_15); }
-            float  v_16;
-            float  w_17;
-            _CoreLibBasics_._2D.Vector2._Operations_.Vector_Split(u_15, out v_16, out w_17);
-            int ag_18 = (int)(/*Abs*/1);
-            float  x_19;
-            x_19 = v_16;
+            _CoreLibBasics_._2D.Vector2._Operations_.OperatorMinus(difference, startPoint, out difference);
+            float  differenceX;
+            float  differenceY;
+            _CoreLibBasics_._2D.Vector2._Operations_.Vector_Split(difference, out differenceX, out differenceY);
+            float  width;
+            width = differenceX;
             // Example: start (10, 20) and current (4, 30) give a difference of (-6, 10) and a size
             // of (6, 10).
-            if (ag_18 != 0) { _CoreLibBasics_.Math.Generic._Operations_.Abs<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(x_19, out x_19); }
-            int ah_20 = (int)(/*Abs*/1);
-            float  y_21;
-            y_21 = w_17;
-            if (ah_20 != 0) { _CoreLibBasics_.Math.Generic._Operations_.Abs<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(y_21, out y_21); }
-            Stride.Core.Mathematics.Vector2  z_22;
-            _CoreLibBasics_._2D.Vector2._Operations_.Vector_Join(x_19, y_21, out z_22);
-            VL.Lib.Mathematics.RectangleAnchor  aa_23;
-            aa_23 = __v_La4KkbRpaGDLOSj7RDT9xb;
-            Stride.Core.Mathematics.RectangleF  ab_24;
+            _CoreLibBasics_.Math.Generic._Operations_.Abs<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(width, out width);
+            float  height;
+            height = differenceY;
+            _CoreLibBasics_.Math.Generic._Operations_.Abs<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(height, out height);
+            Stride.Core.Mathematics.Vector2  size;
+            _CoreLibBasics_._2D.Vector2._Operations_.Vector_Join(width, height, out size);
+            VL.Lib.Mathematics.RectangleAnchor  anchor;
+            anchor = __v_La4KkbRpaGDLOSj7RDT9xb;
+            Stride.Core.Mathematics.RectangleF  rectangle;
             // The anchor is Center, so the interpolated point is the rectangle's middle and the
             // size extends equally to both sides; together the rectangle spans both drag points
             // whatever the drag direction.
-            _CoreLibBasics_._2D.Rectangle._Operations_.Rectangle_Join(t_13, z_22, aa_23, out ab_24);
-            Stride.Core.Mathematics.RectangleF  ac_25;
-            ac_25 = ab_24;
-            Selection_Out = ac_25;
-            SelectionRect_P  ad_26;
-            ad_26 = this;
+            _CoreLibBasics_._2D.Rectangle._Operations_.Rectangle_Join(center, size, anchor, out rectangle);
+            Selection_Out = rectangle;
+            SelectionRect_P  result;
+            result = this;
             // In an immutable context the instance is never mutated: a copy carrying the new
             // sub-states is returned only when one of them changed, otherwise the same instance is
             // returned, so callers must keep using the returned value.
             if (base.__GetContext__().IsImmutable) {
-            SelectionRect_P  ai_27;
-            if (object.Equals(k_3, __p_F9cBixjj7itMAdALgGMk8d)
-             && object.Equals(n_6, __p_PfxeObQAfj3LbOKZu41lzz)
-             && object.Equals(r_10, __p_DYX1i4c23R4OE3S2Ru1sv5)
+            SelectionRect_P  updated;
+            if (object.Equals(togEdge, __p_F9cBixjj7itMAdALgGMk8d)
+             && object.Equals(startHold, __p_PfxeObQAfj3LbOKZu41lzz)
+             && object.Equals(currentHold, __p_DYX1i4c23R4OE3S2Ru1sv5)
             ) {
-                ai_27 = ad_26;
+                updated = result;
             } else {
-                ai_27 = new SelectionRect_P(this);
-                ai_27.__p_F9cBixjj7itMAdALgGMk8d = k_3;
-                ai_27.__p_PfxeObQAfj3LbOKZu41lzz = n_6;
-                ai_27.__p_DYX1i4c23R4OE3S2Ru1sv5 = r_10;
+                updated = new SelectionRect_P(this);
+                updated.__p_F9cBixjj7itMAdALgGMk8d = togEdge;
+                updated.__p_PfxeObQAfj3LbOKZu41lzz = startHold;
+                updated.__p_DYX1i4c23R4OE3S2Ru1sv5 = currentHold;
             }
-            ad_26 = ai_27;
+            result = updated;
         } else {
               // In a mutable context the updated sub-states are written back in place and this
               // instance is returned.
-              __p_F9cBixjj7itMAdALgGMk8d = k_3;
-              __p_PfxeObQAfj3LbOKZu41lzz = n_6;
-              __p_DYX1i4c23R4OE3S2Ru1sv5 = r_10;
+              __p_F9cBixjj7itMAdALgGMk8d = togEdge;
+              __p_PfxeObQAfj3LbOKZu41lzz = startHold;
+              __p_DYX1i4c23R4OE3S2Ru1sv5 = currentHold;
         }
-            return ad_26;
+            return result;
         }
         /// <summary>
         /// Constructor with replacements.
         /// </summary>
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public SelectionRect_P __Create__([VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = VL.Model.PinVisibility.Optional)] VL.Core.NodeContext Node_Context)
         {
@@ -238,7 +228,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         /// <summary>
         /// Parameterless constructor with replacements.
         /// </summary>
-        [VL.Core.Import.SmellAttribute((VL.Core.SymbolSmell)30)]
+        [VL.Core.Import.SmellAttribute(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Obsolete | VL.Core.SymbolSmell.Internal | VL.Core.SymbolSmell.Hidden)]
         [return: VL.Core.Import.PinAttribute(IsState = true)]
         public SelectionRect_P __CreateDefault__()
         {

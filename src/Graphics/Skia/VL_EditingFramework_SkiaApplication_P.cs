@@ -19,7 +19,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "UOonBSfiXbAL4Kkxy3H91L", Name = "Create")]
         [VL.Core.CompilerServices.CreateNewAttribute()]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)10)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public static VL_EditingFramework_SkiaApplication_P Create([VL.Core.Import.Pin(Name = "Node Context",Visibility = VL.Model.PinVisibility.Hidden)] NodeContext Node_Context)
         {
@@ -31,7 +31,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         [VL.Core.CompilerServices.CreateDefaultAttribute()]
         [VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)10)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public static VL_EditingFramework_SkiaApplication_P CreateDefault()
         {
@@ -53,7 +53,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         
         [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "GTbAKAQhlRZL5kClyDNZx1", Name = "Update")]
         [VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)10)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public VL_EditingFramework_SkiaApplication_P Update()
         {
@@ -61,7 +61,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             return Dummy_Node_;
         }
         
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)10)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public VL_EditingFramework_SkiaApplication_P __Create__([VL.Core.Import.Pin(Name = "Node Context",Visibility = VL.Model.PinVisibility.Hidden)] NodeContext Node_Context)
         {
@@ -71,7 +71,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             return Dummy_Node_;
         }
         
-        [VL.Core.Import.Smell((VL.Core.SymbolSmell)10)]
+        [VL.Core.Import.Smell(VL.Core.SymbolSmell.Experimental | VL.Core.SymbolSmell.Internal)]
         [return: VL.Core.Import.Pin(IsState = true)]
         public VL_EditingFramework_SkiaApplication_P __CreateDefault__()
         {
