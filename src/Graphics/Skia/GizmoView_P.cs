@@ -122,7 +122,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             var colors = Colors;
             // The inner state is restored from the previous call. It is null on the first call and
             // stays null until the node has been enabled once.
-            var node48 =
+            var innerState =
                 CompilationHelper.Restore<__JYDyQ20m5ZJLNRGfhcncVD>(__if_UOkGkceVISPQMryHzny3Fh, __context__);
             ILayer outputLayer;
             // When disabled, the output is an empty default layer and the restored inner state is
@@ -132,32 +132,32 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             {
                 // The sub-nodes for grouping, the active axis and the centre are built only once
                 // and are reused on every later call.
-                if (node48 == null)
+                if (innerState == null)
                 {
-                    node48 = new __JYDyQ20m5ZJLNRGfhcncVD() { __pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = null };
-                    node48.__p_TwCL3TJUH3FNxrA2bu7TWU = _VL_Skia_.Graphics.Skia.Group_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TwCL3TJUH3FNxrA2bu7TWU"));
-                    node48.__p_CXwtaVGjFSoOB4OXdrvpvV = DrawActiveAxis_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"CXwtaVGjFSoOB4OXdrvpvV"));
-                    node48.__p_UKKVFUVdWRtPZGomEXn3tX = DrawCenter_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"UKKVFUVdWRtPZGomEXn3tX"));
+                    innerState = new __JYDyQ20m5ZJLNRGfhcncVD() { __pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = null };
+                    innerState.__p_TwCL3TJUH3FNxrA2bu7TWU = _VL_Skia_.Graphics.Skia.Group_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"TwCL3TJUH3FNxrA2bu7TWU"));
+                    innerState.__p_CXwtaVGjFSoOB4OXdrvpvV = DrawActiveAxis_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"CXwtaVGjFSoOB4OXdrvpvV"));
+                    innerState.__p_UKKVFUVdWRtPZGomEXn3tX = DrawCenter_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"UKKVFUVdWRtPZGomEXn3tX"));
                 }
                 var centerColor = __slot_UeYoBvAeWSpOaX3KbrmULP;
                 Input_In.Split(out var model, out var offset, out var vector1, out var vector2, out var vector3, out var flag, out var showTransform);
                 model.Split(out var translateMatrices, out var scaleMatrices, out var rotateMatrices, out var centerMatrix, out var activePosition, out var modelVector0, out var translateSelector, out var scaleSelector, out var rotationSelector, out var centerValue, out var showCenter, out var showTranslate, out var showScale, out var showRotation, out var modelFloat0, out var modelFloat1, out var modelVector1);
                 // The offset is split into its three components. SplitLast then separates them
-                // into the first two and the last one. With an offset of (3, 4, 5), appendL4 is
-                // [3, 4] and lastL3 is 5. If the list were empty, lastL3 would fall back to 0.
+                // into the first two and the last one. With an offset of (3, 4, 5), offsetXY is
+                // [3, 4] and lastOffset is 5. If the list were empty, lastOffset would fall back to 0.
                 _CoreLibBasics_._3D.Vector3._Operations_.ToValues(offset, out var list);
-                var count00 = 0f;
-                _VL_Collections_.Collections.Spread._Operations_.SplitLast<float>(list, count00, out var appendL4, out var lastL3);
+                var lastOffsetDefault = 0f;
+                _VL_Collections_.Collections.Spread._Operations_.SplitLast<float>(list, lastOffsetDefault, out var offsetXY, out var lastOffset);
                 // Convert.ToInt32 turns each selector flag into 0 or 1. The Switch nodes below use
                 // that number as an index into a two-entry list. Index 0 picks the zero default,
                 // and index 1 picks the value taken from the offset.
-                var switchInput0 = System.Convert.ToInt32(scaleSelector);
-                var switchInput1 = System.Convert.ToInt32(translateSelector);
-                var switchInput2 = System.Convert.ToInt32(rotationSelector);
+                var scaleIndex = System.Convert.ToInt32(scaleSelector);
+                var translateIndex = System.Convert.ToInt32(translateSelector);
+                var rotationIndex = System.Convert.ToInt32(rotationSelector);
                 // The transform sub-state is restored separately, so it survives calls where
                 // showTransform is false and nothing in it is updated.
                 var subNode =
-                    CompilationHelper.Restore<__D0atUlbqMotNqR43oJyhId>(node48.__if_QG8j9j1YjDKP3EK20ZpzJy, __context__);
+                    CompilationHelper.Restore<__D0atUlbqMotNqR43oJyhId>(innerState.__if_QG8j9j1YjDKP3EK20ZpzJy, __context__);
                 ILayer transformLayer;
                 // When showTransform is false, the move, rotate and scale handles are skipped
                 // together and an empty layer takes their place. The centre point is also hidden,
@@ -173,118 +173,118 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                         subNode.__p_DLb7pv7jCLiP89iwaCsCd7 = _VL_Skia_.Graphics.Skia.Group_P.Create(__context__.CreateSubContext(@"H6rm2cLj0UALqDyqHSchls", @"DLb7pv7jCLiP89iwaCsCd7"));
                     }
                     var rotationColor = __slot_BWoqMeWJ91eMIQoq8DTl9S;
-                    var switch0Default3 = __slot_KXFF9TxV3O7L37lI8bh5E5;
-                    var count287 = 2;
+                    var zeroAxes = __slot_KXFF9TxV3O7L37lI8bh5E5;
+                    var rotateMatrixIndex = 2;
                     // Only the matrix at index 2 of rotateMatrices is used. A default matrix is
                     // passed as the fallback for a missing slice.
-                    _VL_Collections_.Collections.Spread._Operations_.GetSlice<Matrix>(rotateMatrices, __v_Lat1IzEnHlMPO24li6rk83, count287, out var right37);
-                    var count288 = 0f;
-                    var count289 = 2;
+                    _VL_Collections_.Collections.Spread._Operations_.GetSlice<Matrix>(rotateMatrices, __v_Lat1IzEnHlMPO24li6rk83, rotateMatrixIndex, out var rotateMatrix);
+                    var offsetDefault = 0f;
+                    var offsetZIndex = 2;
                     // Index 2 of the offset values is the third component. For an offset of (3, 4,
                     // 5) this gives 5.
-                    _VL_Collections_.Collections.Spread._Operations_.GetSlice<float>(list, count288, count289, out var right38);
-                    var count290 = 0f;
+                    _VL_Collections_.Collections.Spread._Operations_.GetSlice<float>(list, offsetDefault, offsetZIndex, out var offsetZ);
+                    var zeroRotation = 0f;
                     // This is a two-entry list [0, z]. When rotationSelector is false the rotation
                     // receives 0, and when it is true it receives the third offset component.
-                    var builder115 = CollectionBuilders.GetBuilder<float>(subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK, 2);
-                    builder115.Add(count290);
-                    builder115.Add(right38);
-                    var switch0Input02 = builder115.Commit();
-                    _CoreLibBasics_.Control._Operations_.Switch<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(switchInput2, switch0Input02, out var switch0Output3);
-                    var node77 =
+                    var rotationChoicesBuilder = CollectionBuilders.GetBuilder<float>(subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK, 2);
+                    rotationChoicesBuilder.Add(zeroRotation);
+                    rotationChoicesBuilder.Add(offsetZ);
+                    var rotationChoices = rotationChoicesBuilder.Commit();
+                    _CoreLibBasics_.Control._Operations_.Switch<float, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(rotationIndex, rotationChoices, out var rotationActive);
+                    var rotationNode =
                         subNode.__p_EujLojOu2cbP0lbiN3nDh7;
-                    node77 =
-                        node77.Update(right37, rotationColor, switch0Output3, showRotation, out var left284);
-                    var GetSliceRight0 = __v_DTSvtPLvoneM5TImYcMrDb;
+                    rotationNode =
+                        rotationNode.Update(rotateMatrix, rotationColor, rotationActive, showRotation, out var rotationLayer);
+                    var translateMatrixDefault = __v_DTSvtPLvoneM5TImYcMrDb;
                     // SplitLast drops the last translate matrix. Only the ones before it are
                     // drawn. For four matrices, three reach DrawTranslate. The removed last matrix
                     // is not used.
-                    _VL_Collections_.Collections.Spread._Operations_.SplitLast<Matrix>(translateMatrices, GetSliceRight0, out var GetSliceLeft43, out var GetSliceRight74);
-                    IEnumerable<Matrix> subGroupSpreadV4 = GetSliceLeft43;
+                    _VL_Collections_.Collections.Spread._Operations_.SplitLast<Matrix>(translateMatrices, translateMatrixDefault, out var leadingTranslateMatrices, out var lastTranslateMatrix);
+                    IEnumerable<Matrix> translateTransforms = leadingTranslateMatrices;
                     // The translate handles get either the (0, 0) default or the first two offset
                     // components, depending on translateSelector.
-                    var builder117 = CollectionBuilders.GetBuilder<Spread<float>>(subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u, 2);
-                    builder117.Add(switch0Default3);
-                    builder117.Add(appendL4);
-                    var switch00Input5 = builder117.Commit();
-                    _CoreLibBasics_.Control._Operations_.Switch<Spread<float>, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(switchInput1, switch00Input5, out var switch0Output5);
-                    IEnumerable<float> subGroupSpreadV5 =
-                        switch0Output5;
-                    var switcher3 =
+                    var translateChoicesBuilder = CollectionBuilders.GetBuilder<Spread<float>>(subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u, 2);
+                    translateChoicesBuilder.Add(zeroAxes);
+                    translateChoicesBuilder.Add(offsetXY);
+                    var translateChoices = translateChoicesBuilder.Commit();
+                    _CoreLibBasics_.Control._Operations_.Switch<Spread<float>, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(translateIndex, translateChoices, out var translateAxisSpread);
+                    IEnumerable<float> translateAxes =
+                        translateAxisSpread;
+                    var translateNode =
                         subNode.__p_Ud96qKvifXVNvkuqAfNQiV;
-                    switcher3 =
-                        switcher3.Update(subGroupSpreadV4, colors, subGroupSpreadV5, showTranslate, out var left285);
-                    var GetSliceRight1 = __v_AsRDbSursY8OBKZKzAfPXU;
+                    translateNode =
+                        translateNode.Update(translateTransforms, colors, translateAxes, showTranslate, out var translateLayer);
+                    var scaleMatrixDefault = __v_AsRDbSursY8OBKZKzAfPXU;
                     // Like translate, the last scale matrix is dropped, and only the ones before
                     // it are drawn.
-                    _VL_Collections_.Collections.Spread._Operations_.SplitLast<Matrix>(scaleMatrices, GetSliceRight1, out var GetSliceLeft44, out var GetSliceRight75);
-                    IEnumerable<Matrix> subGroupSpreadV6 = GetSliceLeft44;
+                    _VL_Collections_.Collections.Spread._Operations_.SplitLast<Matrix>(scaleMatrices, scaleMatrixDefault, out var leadingScaleMatrices, out var lastScaleMatrix);
+                    IEnumerable<Matrix> scaleTransforms = leadingScaleMatrices;
                     // The scale handles use the same two choices as translate, but the choice is
                     // made by scaleSelector.
-                    var builder119 = CollectionBuilders.GetBuilder<Spread<float>>(subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc, 2);
-                    builder119.Add(switch0Default3);
-                    builder119.Add(appendL4);
-                    var switch00Input6 = builder119.Commit();
-                    _CoreLibBasics_.Control._Operations_.Switch<Spread<float>, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(switchInput0, switch00Input6, out var switch0Output6);
-                    IEnumerable<float> subGroupSpreadV7 =
-                        switch0Output6;
+                    var scaleChoicesBuilder = CollectionBuilders.GetBuilder<Spread<float>>(subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc, 2);
+                    scaleChoicesBuilder.Add(zeroAxes);
+                    scaleChoicesBuilder.Add(offsetXY);
+                    var scaleChoices = scaleChoicesBuilder.Commit();
+                    _CoreLibBasics_.Control._Operations_.Switch<Spread<float>, __AdaptiveImplementations__H6rm2cLj0UALqDyqHSchls>(scaleIndex, scaleChoices, out var scaleAxisSpread);
+                    IEnumerable<float> scaleAxes =
+                        scaleAxisSpread;
                     var scaleNode =
                         subNode.__p_ADZ7O4gGTuCP4MKBeIX2DY;
                     scaleNode =
-                        scaleNode.Update(subGroupSpreadV6, colors, subGroupSpreadV7, showScale, out var left286);
-                    var node75 =
+                        scaleNode.Update(scaleTransforms, colors, scaleAxes, showScale, out var scaleLayer);
+                    var transformGroupNode =
                         subNode.__p_DLb7pv7jCLiP89iwaCsCd7;
-                    var parameter373 = false;
-                    var parameter374 = true;
+                    var transformGroupDebug = false;
+                    var transformGroupEnabled = true;
                     // The three layers are collected as rotation, translate, scale. This is the
                     // order in which they reach the inner group.
-                    var builder121 = CollectionBuilders.GetBuilder<ILayer>(subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7, 3);
-                    builder121.Add(left284);
-                    builder121.Add(left285);
-                    builder121.Add(left286);
-                    var count286 = builder121.Commit();
-                    node75 =
-                        node75.Update(count286, parameter373, parameter374, out var object795);
+                    var handleLayersBuilder = CollectionBuilders.GetBuilder<ILayer>(subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7, 3);
+                    handleLayersBuilder.Add(rotationLayer);
+                    handleLayersBuilder.Add(translateLayer);
+                    handleLayersBuilder.Add(scaleLayer);
+                    var handleLayers = handleLayersBuilder.Commit();
+                    transformGroupNode =
+                        transformGroupNode.Update(handleLayers, transformGroupDebug, transformGroupEnabled, out var transformGroupLayer);
                     transformLayer =
-                        object795;
+                        transformGroupLayer;
                     // In an immutable context, the sub-state is copied only if something it holds
                     // has changed. Otherwise the same instance is kept, so equality checks further
                     // up still see it as unchanged. In a mutable context, the fields are
                     // overwritten in place.
                     if (__GetContext__().IsImmutable)
                     {
-                        if (!(object.Equals(switch0Input02, subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK) &&
-                            object.Equals(node77, subNode.__p_EujLojOu2cbP0lbiN3nDh7) &&
-                            object.Equals(switch00Input5, subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u) &&
-                            object.Equals(switcher3, subNode.__p_Ud96qKvifXVNvkuqAfNQiV) &&
-                            object.Equals(switch00Input6, subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc) &&
+                        if (!(object.Equals(rotationChoices, subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK) &&
+                            object.Equals(rotationNode, subNode.__p_EujLojOu2cbP0lbiN3nDh7) &&
+                            object.Equals(translateChoices, subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u) &&
+                            object.Equals(translateNode, subNode.__p_Ud96qKvifXVNvkuqAfNQiV) &&
+                            object.Equals(scaleChoices, subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc) &&
                             object.Equals(scaleNode, subNode.__p_ADZ7O4gGTuCP4MKBeIX2DY) &&
-                            object.Equals(count286, subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7) &&
-                            object.Equals(node75, subNode.__p_DLb7pv7jCLiP89iwaCsCd7)))
+                            object.Equals(handleLayers, subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7) &&
+                            object.Equals(transformGroupNode, subNode.__p_DLb7pv7jCLiP89iwaCsCd7)))
                         {
                             // The copy constructor copies only the references. The new instance
                             // shares the sub-nodes until the fields below are replaced.
                             subNode = new __D0atUlbqMotNqR43oJyhId(subNode);
-                            subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK = switch0Input02;
-                            subNode.__p_EujLojOu2cbP0lbiN3nDh7 = node77;
-                            subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u = switch00Input5;
-                            subNode.__p_Ud96qKvifXVNvkuqAfNQiV = switcher3;
-                            subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc = switch00Input6;
+                            subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK = rotationChoices;
+                            subNode.__p_EujLojOu2cbP0lbiN3nDh7 = rotationNode;
+                            subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u = translateChoices;
+                            subNode.__p_Ud96qKvifXVNvkuqAfNQiV = translateNode;
+                            subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc = scaleChoices;
                             subNode.__p_ADZ7O4gGTuCP4MKBeIX2DY = scaleNode;
-                            subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7 = count286;
-                            subNode.__p_DLb7pv7jCLiP89iwaCsCd7 = node75;
+                            subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7 = handleLayers;
+                            subNode.__p_DLb7pv7jCLiP89iwaCsCd7 = transformGroupNode;
                         }
                     }
                     else
                     {
-                        subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK = switch0Input02;
-                        subNode.__p_EujLojOu2cbP0lbiN3nDh7 = node77;
-                        subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u = switch00Input5;
-                        subNode.__p_Ud96qKvifXVNvkuqAfNQiV = switcher3;
-                        subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc = switch00Input6;
+                        subNode.__pin_group_Input_In_HLQzLhjjdfdQBFxpHIsdmK = rotationChoices;
+                        subNode.__p_EujLojOu2cbP0lbiN3nDh7 = rotationNode;
+                        subNode.__pin_group_Input_In_R1q6LmTJjkcPhFWrzvpr7u = translateChoices;
+                        subNode.__p_Ud96qKvifXVNvkuqAfNQiV = translateNode;
+                        subNode.__pin_group_Input_In_NU8k7lLEZRbQQso6zaCUhc = scaleChoices;
                         subNode.__p_ADZ7O4gGTuCP4MKBeIX2DY = scaleNode;
-                        subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7 = count286;
-                        subNode.__p_DLb7pv7jCLiP89iwaCsCd7 = node75;
+                        subNode.__pin_group_Input_In_DLb7pv7jCLiP89iwaCsCd7 = handleLayers;
+                        subNode.__p_DLb7pv7jCLiP89iwaCsCd7 = transformGroupNode;
                     }
                 }
                 else
@@ -293,67 +293,67 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                         _VL_Skia_.Graphics.Skia.Layer._Operations_.CreateDefault();
                 }
                 // The centre is drawn only when both showCenter and showTransform are set.
-                _CoreLibBasics_.Primitive.Boolean._Operations_.AND(showCenter, showTransform, out var BooleanAND1);
+                _CoreLibBasics_.Primitive.Boolean._Operations_.AND(showCenter, showTransform, out var centerEnabled);
                 // centerValue is converted to float before it is passed to the centre drawing.
-                var float5 = System.Convert.ToSingle(centerValue);
+                var centerActive = System.Convert.ToSingle(centerValue);
                 var centerNode =
-                    node48.__p_UKKVFUVdWRtPZGomEXn3tX;
+                    innerState.__p_UKKVFUVdWRtPZGomEXn3tX;
                 centerNode =
-                    centerNode.Update(centerMatrix, centerColor, float5, BooleanAND1, out var right44);
+                    centerNode.Update(centerMatrix, centerColor, centerActive, centerEnabled, out var centerLayer);
                 // Only the X and Y components of activePosition are used. Z is discarded.
-                _CoreLibBasics_._3D.Vector3._Operations_.XY(activePosition, out var xY1);
+                _CoreLibBasics_._3D.Vector3._Operations_.XY(activePosition, out var activePositionXY);
                 // The active axis always gets the first two offset components, no matter what any
                 // selector says.
-                IEnumerable<float> right45 =
-                    appendL4;
+                IEnumerable<float> activeAxes =
+                    offsetXY;
                 var activeAxisNode =
-                    node48.__p_CXwtaVGjFSoOB4OXdrvpvV;
+                    innerState.__p_CXwtaVGjFSoOB4OXdrvpvV;
                 // The active axis is always passed true as its show flag. Whether it is visible
                 // depends only on DrawActiveAxis itself.
-                var parameter379 = true;
+                var activeAxisEnabled = true;
                 activeAxisNode =
-                    activeAxisNode.Update(xY1, colors, right45, parameter379, out var right46);
+                    activeAxisNode.Update(activePositionXY, colors, activeAxes, activeAxisEnabled, out var activeAxisLayer);
                 var groupNode =
-                    node48.__p_TwCL3TJUH3FNxrA2bu7TWU;
-                var parameter377 = false;
-                var parameter378 = true;
+                    innerState.__p_TwCL3TJUH3FNxrA2bu7TWU;
+                var groupDebug = false;
+                var groupEnabled = true;
                 // The final list is active axis, transform handles, centre. Changing this order
                 // changes the order in which the group receives the layers.
-                var builder131 = CollectionBuilders.GetBuilder<ILayer>(node48.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU, 3);
-                builder131.Add(right46);
-                builder131.Add(transformLayer);
-                builder131.Add(right44);
-                var object797 = builder131.Commit();
+                var layersBuilder = CollectionBuilders.GetBuilder<ILayer>(innerState.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU, 3);
+                layersBuilder.Add(activeAxisLayer);
+                layersBuilder.Add(transformLayer);
+                layersBuilder.Add(centerLayer);
+                var layers = layersBuilder.Commit();
                 groupNode =
-                    groupNode.Update(object797, parameter377, parameter378, out var object798);
+                    groupNode.Update(layers, groupDebug, groupEnabled, out var groupLayer);
                 outputLayer =
-                    object798;
+                    groupLayer;
                 // This follows the same copy-on-change rule as the transform sub-state. The
                 // transform sub-state is included in the comparison, so a new transform state also
                 // produces a new outer state.
                 if (__GetContext__().IsImmutable)
                 {
-                    if (!(object.Equals(subNode, node48.__if_QG8j9j1YjDKP3EK20ZpzJy) &&
-                        object.Equals(centerNode, node48.__p_UKKVFUVdWRtPZGomEXn3tX) &&
-                        object.Equals(activeAxisNode, node48.__p_CXwtaVGjFSoOB4OXdrvpvV) &&
-                        object.Equals(object797, node48.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU) &&
-                        object.Equals(groupNode, node48.__p_TwCL3TJUH3FNxrA2bu7TWU)))
+                    if (!(object.Equals(subNode, innerState.__if_QG8j9j1YjDKP3EK20ZpzJy) &&
+                        object.Equals(centerNode, innerState.__p_UKKVFUVdWRtPZGomEXn3tX) &&
+                        object.Equals(activeAxisNode, innerState.__p_CXwtaVGjFSoOB4OXdrvpvV) &&
+                        object.Equals(layers, innerState.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU) &&
+                        object.Equals(groupNode, innerState.__p_TwCL3TJUH3FNxrA2bu7TWU)))
                     {
-                        node48 = new __JYDyQ20m5ZJLNRGfhcncVD(node48);
-                        node48.__if_QG8j9j1YjDKP3EK20ZpzJy = subNode;
-                        node48.__p_UKKVFUVdWRtPZGomEXn3tX = centerNode;
-                        node48.__p_CXwtaVGjFSoOB4OXdrvpvV = activeAxisNode;
-                        node48.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = object797;
-                        node48.__p_TwCL3TJUH3FNxrA2bu7TWU = groupNode;
+                        innerState = new __JYDyQ20m5ZJLNRGfhcncVD(innerState);
+                        innerState.__if_QG8j9j1YjDKP3EK20ZpzJy = subNode;
+                        innerState.__p_UKKVFUVdWRtPZGomEXn3tX = centerNode;
+                        innerState.__p_CXwtaVGjFSoOB4OXdrvpvV = activeAxisNode;
+                        innerState.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = layers;
+                        innerState.__p_TwCL3TJUH3FNxrA2bu7TWU = groupNode;
                     }
                 }
                 else
                 {
-                    node48.__if_QG8j9j1YjDKP3EK20ZpzJy = subNode;
-                    node48.__p_UKKVFUVdWRtPZGomEXn3tX = centerNode;
-                    node48.__p_CXwtaVGjFSoOB4OXdrvpvV = activeAxisNode;
-                    node48.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = object797;
-                    node48.__p_TwCL3TJUH3FNxrA2bu7TWU = groupNode;
+                    innerState.__if_QG8j9j1YjDKP3EK20ZpzJy = subNode;
+                    innerState.__p_UKKVFUVdWRtPZGomEXn3tX = centerNode;
+                    innerState.__p_CXwtaVGjFSoOB4OXdrvpvV = activeAxisNode;
+                    innerState.__pin_group_Input_In_TwCL3TJUH3FNxrA2bu7TWU = layers;
+                    innerState.__p_TwCL3TJUH3FNxrA2bu7TWU = groupNode;
                 }
             }
             else
@@ -362,24 +362,24 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                     _VL_Skia_.Graphics.Skia.Layer._Operations_.CreateDefault();
             }
             Output_Out = outputLayer;
-            var node83 =
+            var instance =
                 this;
             // A new GizmoView_P is returned only in an immutable context when the inner state
             // changed. Otherwise this instance is returned, after it has been updated in place if
             // the context is mutable.
             if (__GetContext__().IsImmutable)
             {
-                if (!object.Equals(node48, __if_UOkGkceVISPQMryHzny3Fh))
+                if (!object.Equals(innerState, __if_UOkGkceVISPQMryHzny3Fh))
                 {
-                    node83 = new GizmoView_P(this);
-                    node83.__if_UOkGkceVISPQMryHzny3Fh = node48;
+                    instance = new GizmoView_P(this);
+                    instance.__if_UOkGkceVISPQMryHzny3Fh = innerState;
                 }
             }
             else
             {
-                __if_UOkGkceVISPQMryHzny3Fh = node48;
+                __if_UOkGkceVISPQMryHzny3Fh = innerState;
             }
-            return node83;
+            return instance;
         }
         
         [Smell(SymbolSmell.Experimental | SymbolSmell.Obsolete | SymbolSmell.Internal | SymbolSmell.Hidden)]
@@ -395,36 +395,36 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             var a = 1f;
             // The first colour is pure red (1, 0, 0, 1).
             _CoreLibBasics_.Color.RGBA._Operations_.RGBA_Join(r, g, b, a, out var colorX);
-            var r1 = 0f;
-            var g1 = 1f;
-            var b1 = 0f;
-            var a1 = 1f;
+            var rY = 0f;
+            var gY = 1f;
+            var bY = 0f;
+            var aY = 1f;
             // The second colour is pure green (0, 1, 0, 1).
-            _CoreLibBasics_.Color.RGBA._Operations_.RGBA_Join(r1, g1, b1, a1, out var colorY);
-            var builder286 = CollectionBuilders.GetBuilder<Color4>((Spread<Color4>)null, 2);
-            builder286.Add(colorX);
-            builder286.Add(colorY);
-            var regVal0 = builder286.Commit();
-            _VL_Collections_.Collections.Spread._Operations_.Cons<Color4>(regVal0, out var cons0);
-            var node79 =
+            _CoreLibBasics_.Color.RGBA._Operations_.RGBA_Join(rY, gY, bY, aY, out var colorY);
+            var colorsBuilder = CollectionBuilders.GetBuilder<Color4>(null, 2);
+            colorsBuilder.Add(colorX);
+            colorsBuilder.Add(colorY);
+            var colorPair = colorsBuilder.Commit();
+            _VL_Collections_.Collections.Spread._Operations_.Cons<Color4>(colorPair, out var colorSpread);
+            var instance =
                 this;
             // The built pair is kept in this field as well as being used for Colors.
-            __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = regVal0;
-            Colors = cons0;
-            return node79;
+            __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = colorPair;
+            Colors = colorSpread;
+            return instance;
         }
         
         [Smell(SymbolSmell.Experimental | SymbolSmell.Obsolete | SymbolSmell.Internal | SymbolSmell.Hidden)]
         [return: Pin(IsState = true)]
         public GizmoView_P __CreateDefault__()
         {
-            var node80 =
+            var instance =
                 this;
             // Unlike Create, the default instance gets an empty Colors spread, so the handle
             // sub-nodes receive no colours from this node.
             __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = null;
             Colors = _VL_Collections_.Collections.Spread._Operations_.CreateDefault<Stride.Core.Mathematics.Color4>();
-            return node80;
+            return instance;
         }
         #region zzPrimaryNodeImplementation
         
@@ -578,37 +578,37 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         protected override IVLObject __With__(IReadOnlyDictionary< string,  object> values)
         {
             // Keys missing from values keep the current field value.
-            var parameter383 = CompilationHelper.GetValueOrExisting<VL.Lib.Collections.Spread<Stride.Core.Mathematics.Color4>>(values, @"Colors", ref Colors);
-            var node82out = CompilationHelper.GetValueOrExisting<System.Object>(values, @"__if_UOkGkceVISPQMryHzny3Fh", ref __if_UOkGkceVISPQMryHzny3Fh);
+            var colors = CompilationHelper.GetValueOrExisting<VL.Lib.Collections.Spread<Stride.Core.Mathematics.Color4>>(values, @"Colors", ref Colors);
+            var innerState = CompilationHelper.GetValueOrExisting<System.Object>(values, @"__if_UOkGkceVISPQMryHzny3Fh", ref __if_UOkGkceVISPQMryHzny3Fh);
             // The pin-group field is always carried over, because it cannot be set through values.
-            var node81 =
-                __WITH__(parameter383, node82out, __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj);
-            return node81;
+            var result =
+                __WITH__(colors, innerState, __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj);
+            return result;
         }
         
         internal GizmoView_P __WITH__(VL.Lib.Collections.Spread<Stride.Core.Mathematics.Color4> Colors,  System.Object __if_UOkGkceVISPQMryHzny3Fh,  VL.Lib.Collections.Spread<Stride.Core.Mathematics.Color4> __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj)
         {
-            var node83 =
+            var instance =
                 this;
             // In an immutable context this returns this if nothing differs, and otherwise a
             // modified copy. In a mutable context it always changes this instance.
             if (__GetContext__().IsImmutable)
             {
-                GizmoView_P node84;
+                GizmoView_P result;
                 if (object.Equals(Colors, this.Colors) &&
                     object.Equals(__if_UOkGkceVISPQMryHzny3Fh, this.__if_UOkGkceVISPQMryHzny3Fh) &&
                     object.Equals(__pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj, this.__pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj))
                 {
-                    node84 = node83;
+                    result = instance;
                 }
                 else
                 {
-                    node84 = new GizmoView_P(this);
-                    node84.Colors = Colors;
-                    node84.__if_UOkGkceVISPQMryHzny3Fh = __if_UOkGkceVISPQMryHzny3Fh;
-                    node84.__pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj;
+                    result = new GizmoView_P(this);
+                    result.Colors = Colors;
+                    result.__if_UOkGkceVISPQMryHzny3Fh = __if_UOkGkceVISPQMryHzny3Fh;
+                    result.__pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj;
                 }
-                node83 = node84;
+                instance = result;
             }
             else
             {
@@ -616,7 +616,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                 this.__if_UOkGkceVISPQMryHzny3Fh = __if_UOkGkceVISPQMryHzny3Fh;
                 this.__pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj = __pin_group_Input_In_KBheloxAcfEPuMGVGG0Ctj;
             }
-            return node83;
+            return instance;
         }
         
         protected override object __ReadProperty__(string key)

@@ -105,7 +105,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             var Show_Line_In_I_6FOChtA0REwL5yAYSf3CiY = Show_Line_In;
             var Show_OSD_In_I_sKWXPiuuNBdNsEfj3wwF2g = Show_OSD_In;
             var Show_Gizmo_In_I_5JbWMuGcB6AOr1IDkMwL8j = Show_Gizmo_In;
-            VL.Skia.ILayer __SystemValue_0_;
+            VL.Skia.ILayer outputLayer;
             // The state holder for the enabled branch is restored from the field even when
             // disabled, so that its child nodes survive while the view is switched off. Toggling
             // Enabled back on resumes with the same PointsView, SelectionView, GizmoView, OSD and
@@ -217,14 +217,14 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                     false,
                     true,
                     out var __getter_Group_E3kOPktWfQLPu42oOEwVIb);
-                __SystemValue_0_ = __getter_Group_E3kOPktWfQLPu42oOEwVIb;
+                outputLayer = __getter_Group_E3kOPktWfQLPu42oOEwVIb;
                 // In an immutable context, the state holder is replaced only when at least one
                 // child node or the group input has actually changed. Otherwise the existing
                 // holder is reused. This keeps an unchanged frame from allocating and keeps
                 // equality checks further up true.
                 if (context.IsImmutable)
                 {
-                    var className = Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_K3UUbl8HGOqOT6Y4nBAWTT_set, __local_if_Ec9Nu9z7GOVMLWwxXqSlEy.__p_K3UUbl8HGOqOT6Y4nBAWTT)
+                    var updatedHolder = Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_K3UUbl8HGOqOT6Y4nBAWTT_set, __local_if_Ec9Nu9z7GOVMLWwxXqSlEy.__p_K3UUbl8HGOqOT6Y4nBAWTT)
                         && Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_EKdr1Og1QXhLcX9okLvITS_set, __local_if_Ec9Nu9z7GOVMLWwxXqSlEy.__p_EKdr1Og1QXhLcX9okLvITS)
                         && Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_QvmbTZ6Xd06Lx4MdU46E50_set, __local_if_Ec9Nu9z7GOVMLWwxXqSlEy.__p_QvmbTZ6Xd06Lx4MdU46E50)
                         && Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_Qzcdm6deYeEMI9XRdypXCR_set, __local_if_Ec9Nu9z7GOVMLWwxXqSlEy.__p_Qzcdm6deYeEMI9XRdypXCR)
@@ -239,7 +239,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                         __pin_group_Input_In_IAjz7yN2yBiMkwFLgYwNWx = __getter_group_Input_In_ID7qjP79aPHMZEjAZn0lMx,
                         __p_IAjz7yN2yBiMkwFLgYwNWx = __local_if_Ec9Nu9z7GOVMLWwxXqSlEy__p_IAjz7yN2yBiMkwFLgYwNWx_set
                     };
-                    __local_if_Ec9Nu9z7GOVMLWwxXqSlEy = className;
+                    __local_if_Ec9Nu9z7GOVMLWwxXqSlEy = updatedHolder;
                 }
                 else
                 {
@@ -259,17 +259,17 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
                 // always get a drawable. The child nodes are not updated during this time and keep
                 // their last state.
                 var __getter_CreateDefault_Rg1QjOQgUTkOJLqv5gL7xW = _VL_Skia_.Graphics.Skia.Layer._Operations_.CreateDefault();
-                __SystemValue_0_ = __getter_CreateDefault_Rg1QjOQgUTkOJLqv5gL7xW;
+                outputLayer = __getter_CreateDefault_Rg1QjOQgUTkOJLqv5gL7xW;
             }
-            Output_Out = __SystemValue_0_;
-            var className_2 = this;
+            Output_Out = outputLayer;
+            var instance = this;
             // The same copy-on-change rule applies to this object. In immutable mode a new
             // instance is made only when the holder reference has changed, and the current
             // instance is returned otherwise.
             if (context.IsImmutable)
             {
-                className_2 = Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy, this.__if_Ec9Nu9z7GOVMLWwxXqSlEy)
-                    ? className_2
+                instance = Object.Equals(__local_if_Ec9Nu9z7GOVMLWwxXqSlEy, this.__if_Ec9Nu9z7GOVMLWwxXqSlEy)
+                    ? instance
                     : new PointEditorView_P(this)
                 {    __if_Ec9Nu9z7GOVMLWwxXqSlEy = __local_if_Ec9Nu9z7GOVMLWwxXqSlEy
                 };
@@ -278,7 +278,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             {
                 this.__if_Ec9Nu9z7GOVMLWwxXqSlEy = __local_if_Ec9Nu9z7GOVMLWwxXqSlEy;
             }
-            return className_2;
+            return instance;
         }
         #endregion
         [return: Pin(IsState = true)]
@@ -357,11 +357,11 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
         internal PointEditorView_P __WITH__(
             object __if_Ec9Nu9z7GOVMLWwxXqSlEy)
         {
-            var className = this;
+            var instance = this;
             if (this.__GetContext__().IsImmutable)
             {
-                className = Object.Equals(__if_Ec9Nu9z7GOVMLWwxXqSlEy, this.__if_Ec9Nu9z7GOVMLWwxXqSlEy)
-                    ? className
+                instance = Object.Equals(__if_Ec9Nu9z7GOVMLWwxXqSlEy, this.__if_Ec9Nu9z7GOVMLWwxXqSlEy)
+                    ? instance
                     : new PointEditorView_P(this)
                 {    __if_Ec9Nu9z7GOVMLWwxXqSlEy = __if_Ec9Nu9z7GOVMLWwxXqSlEy
                 };
@@ -370,7 +370,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             {
                 this.__if_Ec9Nu9z7GOVMLWwxXqSlEy = __if_Ec9Nu9z7GOVMLWwxXqSlEy;
             }
-            return className;
+            return instance;
         }
 
         #endregion
@@ -437,11 +437,11 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             /// </summary>
             void IDisposable.Dispose()
             {
-            CompilationHelper.ShieldedDisposeForManagedFields((object)__p_IAjz7yN2yBiMkwFLgYwNWx);
-            CompilationHelper.ShieldedDisposeForManagedFields((object)__p_Qzcdm6deYeEMI9XRdypXCR);
-            CompilationHelper.ShieldedDisposeForManagedFields((object)__p_QvmbTZ6Xd06Lx4MdU46E50);
-            CompilationHelper.ShieldedDisposeForManagedFields((object)__p_EKdr1Og1QXhLcX9okLvITS);
-            CompilationHelper.ShieldedDisposeForManagedFields((object)__p_K3UUbl8HGOqOT6Y4nBAWTT);}
+            CompilationHelper.ShieldedDisposeForManagedFields(__p_IAjz7yN2yBiMkwFLgYwNWx);
+            CompilationHelper.ShieldedDisposeForManagedFields(__p_Qzcdm6deYeEMI9XRdypXCR);
+            CompilationHelper.ShieldedDisposeForManagedFields(__p_QvmbTZ6Xd06Lx4MdU46E50);
+            CompilationHelper.ShieldedDisposeForManagedFields(__p_EKdr1Og1QXhLcX9okLvITS);
+            CompilationHelper.ShieldedDisposeForManagedFields(__p_K3UUbl8HGOqOT6Y4nBAWTT);}
         }
 
         [Element(IsManaged = true, IsAutoGenerated = true)]
