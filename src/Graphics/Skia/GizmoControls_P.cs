@@ -12,7 +12,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
   [global::System.Serializable]
   [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "PMowNqlyb2EOqx86J6jNFN", Name = "GizmoControls")]
   [global::VL.Core.CompilerServices.NameAttribute("GizmoControls")]
-  [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)8)]
+  [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
   public sealed class GizmoControls_P : global::VL.Core.PatchedObject<GizmoControls_P>, global::System.IDisposable
   {
     [global::System.ThreadStaticAttribute]
@@ -33,7 +33,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [global::VL.Core.CompilerServices.CreateNewAttribute]
     [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "JoMhm035qGAZ7uuDBz8wSA", Name = "Create")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public static GizmoControls_P Create(
       [global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] global::VL.Core.NodeContext Node_Context
@@ -47,7 +47,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [global::VL.Core.CompilerServices.CreateDefaultAttribute]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public static GizmoControls_P CreateDefault()
     {
@@ -65,7 +65,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
 
     [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "GMiKOFvBR5mZdFyB31a14d", Name = "Update")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public GizmoControls_P Update
     (
@@ -127,7 +127,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
       return this;
     }
 
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public GizmoControls_P __Create__(
       [global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] global::VL.Core.NodeContext Node_Context
@@ -141,7 +141,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
       return this;
     }
 
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public GizmoControls_P __CreateDefault__()
     {

@@ -15,7 +15,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
   [global::System.Serializable]
   [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "FTZJhz7dg0sT0T4XcekvAL", Name = "PointEditorControls")]
   [global::VL.Core.CompilerServices.NameAttribute("PointEditorControls")]
-  [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)8)]
+  [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Internal)]
   public sealed class PointEditorControls_P : global::VL.Core.PatchedObject<PointEditorControls_P>, global::System.IDisposable
   {
     [global::System.ThreadStaticAttribute]
@@ -99,7 +99,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [global::VL.Core.CompilerServices.CreateNewAttribute]
     [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "K7wmVU0kNdnOO1cgCMdEzl", Name = "Create")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public static PointEditorControls_P Create(
       [global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] global::VL.Core.NodeContext Node_Context
@@ -117,7 +117,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [global::VL.Core.CompilerServices.CreateDefaultAttribute]
     [global::VL.AppServices.CompilerServices.ElementAttribute(Name = "CreateDefault")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public static PointEditorControls_P CreateDefault()
     {
@@ -141,7 +141,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
 
     [global::VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "LmbqCHbeNLNQYQuTLege10", Name = "Join")]
     [global::VL.Core.CompilerServices.ShowCategoryAttribute(true)]
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public PointEditorControls_P Join
     (
@@ -600,7 +600,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     /// <param name="Node_Context">
     /// The parent node context for the new object.
     /// </param>
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public PointEditorControls_P __Create__(
       [global::VL.Core.Import.PinAttribute(Name = "Node Context", Visibility = global::VL.Model.PinVisibility.Hidden)] global::VL.Core.NodeContext Node_Context
@@ -685,7 +685,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     /// <summary>
     /// Initializes this instance and its inner nodes with default values.
     /// </summary>
-    [global::VL.Core.Import.SmellAttribute((global::VL.Core.SymbolSmell)30)]
+    [global::VL.Core.Import.SmellAttribute(global::VL.Core.SymbolSmell.Experimental | global::VL.Core.SymbolSmell.Obsolete | global::VL.Core.SymbolSmell.Internal | global::VL.Core.SymbolSmell.Hidden)]
     [return: global::VL.Core.Import.PinAttribute(IsState = true)]
     public PointEditorControls_P __CreateDefault__()
     {

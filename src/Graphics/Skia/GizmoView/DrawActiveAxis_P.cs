@@ -90,8 +90,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         public DrawActiveAxis_P Update([global::VL.Core.Import.PinAttribute(Name = "Position" )]global::Stride.Core.Mathematics.Vector2 Position_In, [global::VL.Core.Import.PinAttribute(Name = "Colors" )]global::System.Collections.Generic.IEnumerable<global::Stride.Core.Mathematics.Color4> Colors_In, [global::VL.Core.Import.PinAttribute(Name = "Active Axis" )]global::System.Collections.Generic.IEnumerable<float> Active_Axis_In, [global::VL.AppServices.CompilerServices.SerializedDefaultValueAttribute("True", false)][global::VL.Core.Import.PinAttribute(Name = "Enabled" )]bool Enabled_In, [global::VL.Core.Import.PinAttribute(Name = "Output" )]out global::VL.Skia.ILayer Output_Out)
         {
             var context = __GetContext__();
-            var __slots_to_pass_in__ = __slot_TwNH8GiJsAAQVCLWwOnm7H;
-            var __slots_to_pass_in__1 = __slot_FNQorKGVDMZPeSFaeZIqdz;
+            var startPoints = __slot_TwNH8GiJsAAQVCLWwOnm7H;
+            var endPoints = __slot_FNQorKGVDMZPeSFaeZIqdz;
             var position = Position_In;
             var enabled = Enabled_In;
             var active_Axis = Active_Axis_In;
@@ -120,8 +120,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 
                 // The span enumerators over the stored point spreads are structs and need no
                 // disposing, unlike the two input enumerators.
-                var slotLoopEnumerator2 = __slots_to_pass_in__.AsSpan().GetEnumerator();
-                var slotLoopEnumerator21 = __slots_to_pass_in__1.AsSpan().GetEnumerator();
+                var startPointsEnumerator = startPoints.AsSpan().GetEnumerator();
+                var endPointsEnumerator = endPoints.AsSpan().GetEnumerator();
                 var colorsEnumerator = colors.GetEnumerator();
                 var activeAxisEnumerator = active_Axis.GetEnumerator();
                 var lifted_loop_stack_L52zY6Gph7NOf76e6iVAF6 = !lifted_loop_stack_s38Kt8yANBYPNHAht5yOZ0.__loop_SkW9YS2mMj1LKprxdSQQ7R.IsDefault ? lifted_loop_stack_s38Kt8yANBYPNHAht5yOZ0.__loop_SkW9YS2mMj1LKprxdSQQ7R : new global::VL.AppServices.CompilerServices.Intrinsics.LifetimeManager(new global::System.Collections.Generic.List<object>());
@@ -139,10 +139,10 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                     // spreads from __Create__, at most two lines are drawn, even if more colours
                     // or activities are given. An empty Colors or Active Axis input yields no
                     // lines and an empty group.
-                    while (slotLoopEnumerator2.MoveNext() && slotLoopEnumerator21.MoveNext() && colorsEnumerator.MoveNext() && activeAxisEnumerator.MoveNext())
+                    while (startPointsEnumerator.MoveNext() && endPointsEnumerator.MoveNext() && colorsEnumerator.MoveNext() && activeAxisEnumerator.MoveNext())
                     {
-                        var local_slot = slotLoopEnumerator2.Current;
-                        var local_slot1 = slotLoopEnumerator21.Current;
+                        var startPoint = startPointsEnumerator.Current;
+                        var endPoint = endPointsEnumerator.Current;
                         var local_color = colorsEnumerator.Current;
                         var local_active_axis = activeAxisEnumerator.Current;
                         // The per-item state is reused by position across frames. When a frame has
@@ -164,23 +164,23 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                         
                         var epBB37b20fba854e8e9cb9de2cedea8fd5_Y = __slot_DpUwgxSougWMPIw2Xri8kW;
                         var __local_node_fb785bf60844416f830b08dbdc17b06d__ = lifted_each_item.__p_LiJoUr2ZZPJOgiSFZ5ETn2;
-                        var __local_slot = local_slot;
-                        var __local_slot1 = local_slot1;
+                        var lineStart = startPoint;
+                        var lineEnd = endPoint;
                         var __local_color = local_color;
-                        var __local_slotLoopEnumerator = __v_IqtSbbq5crzOJmyWRKa3mE;
-                        var __local_slotLoopEnumerator1 = __slot_JEOu1mHS2xtPyolg6kixoV;
-                        var __local_slotLoopEnumerator2 = __v_HtiWMw0LXMbPeo0auoThkR;
-                        var __local_slotLoopEnumerator21 = __v_KSPWM42iO82M3mr6SpXDFM;
+                        var strokeInput = __v_IqtSbbq5crzOJmyWRKa3mE;
+                        var strokeWidth = __slot_JEOu1mHS2xtPyolg6kixoV;
+                        var strokeJoin = __v_HtiWMw0LXMbPeo0auoThkR;
+                        var strokeCap = __v_KSPWM42iO82M3mr6SpXDFM;
                         // A stroke width of zero is passed here. Together with the miter join and
                         // butt cap fields, this fixes the stroke style for every axis; only the
                         // colour varies per axis.
-                        var __local_slot2 = 0f;
-                        __local_node_fb785bf60844416f830b08dbdc17b06d__ = __local_node_fb785bf60844416f830b08dbdc17b06d__.Update(__local_slotLoopEnumerator, __local_color, __local_slotLoopEnumerator1, __local_slotLoopEnumerator2, __local_slotLoopEnumerator21, __local_slot2, out var local_stroke);
+                        var miter = 0f;
+                        __local_node_fb785bf60844416f830b08dbdc17b06d__ = __local_node_fb785bf60844416f830b08dbdc17b06d__.Update(strokeInput, __local_color, strokeWidth, strokeJoin, strokeCap, miter, out var local_stroke);
                         // The line is visible only while the activity is strictly greater than
                         // 0.5. An activity of exactly 0.5 hides it, and 0.51 shows it.
                         global::_CoreLibBasics_.Primitive.Float32._Operations_.OperatorGreater(local_active_axis, epBB37b20fba854e8e9cb9de2cedea8fd5_Y, out var m36d24528776d454ebf2419818ad10862_Output);
                         var impl20ef5cf30923459dada662d8ab7cb188 = lifted_each_item.__p_CStspEZLPxxPOkHJSwedLY;
-                        impl20ef5cf30923459dada662d8ab7cb188 = impl20ef5cf30923459dada662d8ab7cb188.Update(__local_slot, __local_slot1, local_stroke, m36d24528776d454ebf2419818ad10862_Output, out var out_layer);
+                        impl20ef5cf30923459dada662d8ab7cb188 = impl20ef5cf30923459dada662d8ab7cb188.Update(lineStart, lineEnd, local_stroke, m36d24528776d454ebf2419818ad10862_Output, out var out_layer);
                         // In immutable contexts, the per-item state is copied only when a node
                         // instance changed. Otherwise the same object is kept, so the equality
                         // checks further up can detect that nothing changed.
@@ -207,20 +207,20 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                     out_slice = sliceBuilder.Commit();
                 }
                 
-                var out_slice1 = out_slice;
+                var lineLayers = out_slice;
                 var __local_node_8cbf22374a864fa2b7cd108769986476__1 = lifted_loop_stack_s38Kt8yANBYPNHAht5yOZ0.__p_I5EzsWi3FU0MYhXYtKPjmb;
-                var __local_slot3 = out_slice1;
+                var groupInput = lineLayers;
                 // The group keeps its input order and does not sort by z-index; the repaint flag
                 // is always set.
                 var __local_zIndex = false;
                 var __local_repaint = true;
-                __local_node_8cbf22374a864fa2b7cd108769986476__1 = __local_node_8cbf22374a864fa2b7cd108769986476__1.Update(__local_slot3, __local_zIndex, __local_repaint, out var out_composite1);
+                __local_node_8cbf22374a864fa2b7cd108769986476__1 = __local_node_8cbf22374a864fa2b7cd108769986476__1.Update(groupInput, __local_zIndex, __local_repaint, out var groupLayer);
                 // The group is moved by Position from the identity-default matrix. For example,
                 // Position (3, 4) shifts every line end by (3, 4).
                 global::_CoreLibBasics_._2D.Transform._Operations_.Translate(__v_JVCfqhVzSOCP3LgaQxhEDE, position, out var mD42I5h6di92Tv_Ss6WEHsw_Output);
                 var __local_node_c9c781f849ba476d856837dcc383d197__1 = lifted_loop_stack_s38Kt8yANBYPNHAht5yOZ0.__p_T61aEZtsyl0QZNHqXKEHK4;
-                __local_node_c9c781f849ba476d856837dcc383d197__1 = __local_node_c9c781f849ba476d856837dcc383d197__1.Update(out_composite1, mD42I5h6di92Tv_Ss6WEHsw_Output, out var out_composite2);
-                out_composite = out_composite2;
+                __local_node_c9c781f849ba476d856837dcc383d197__1 = __local_node_c9c781f849ba476d856837dcc383d197__1.Update(groupLayer, mD42I5h6di92Tv_Ss6WEHsw_Output, out var translatedLayer);
+                out_composite = translatedLayer;
                 
                 // The whole-state object is replaced in immutable contexts only when the loop
                 // manager, the output spread or a node instance changed. This keeps the instance
@@ -245,8 +245,8 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
                 out_composite = global::_VL_Skia_.Graphics.Skia.Layer._Operations_.CreateDefault();
             }
             
-            var out_composite3 = out_composite;
-            Output_Out = @return = out_composite3;
+            var output = out_composite;
+            Output_Out = @return = output;
             __parentPatch__ = this;
             // The returned patch is a new instance only in immutable contexts, and only when the
             // enabled-branch state object changed. In mutable contexts the field is written in
@@ -272,31 +272,31 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
         {
             // This guards against a stack overflow when patches nest deeply during creation.
             global::System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            var __local_slot = __slot_L3j2LTT1B7QLSHVuiSoFec;
-            var __local_slot1 = __slot_Djhba2vR0PnL6iaGJdBO6u;
-            var __local_slot2 = __slot_AGtA9oOnJ62NyVNf0To1a1;
-            var __local_slot3 = __slot_NuPEX60QNoiPjRML8J6hrc;
+            var firstStartPoint = __slot_L3j2LTT1B7QLSHVuiSoFec;
+            var secondStartPoint = __slot_Djhba2vR0PnL6iaGJdBO6u;
+            var firstEndPoint = __slot_AGtA9oOnJ62NyVNf0To1a1;
+            var secondEndPoint = __slot_NuPEX60QNoiPjRML8J6hrc;
             // Each point spread holds exactly two entries, one per axis, both starting at (0, 0)
             // from the static defaults. The first spread pairs the first and second defaults, and
             // the second spread pairs the third and fourth.
-            var slotBuilder = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::Stride.Core.Mathematics.Vector2>(default, 2);
-            slotBuilder.Add(__local_slot);
-            slotBuilder.Add(__local_slot1);
-            var out_slice = slotBuilder.Commit();
-            global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> out_spread;
-            global::_VL_Collections_.Collections.Spread._Operations_.Cons<global::Stride.Core.Mathematics.Vector2>(out_slice, out out_spread);
-            var slotBuilder1 = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::Stride.Core.Mathematics.Vector2>(default, 2);
-            slotBuilder1.Add(__local_slot2);
-            slotBuilder1.Add(__local_slot3);
-            var out_slice1 = slotBuilder1.Commit();
-            global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> out_spread1;
-            global::_VL_Collections_.Collections.Spread._Operations_.Cons<global::Stride.Core.Mathematics.Vector2>(out_slice1, out out_spread1);
+            var startPointsBuilder = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::Stride.Core.Mathematics.Vector2>(default, 2);
+            startPointsBuilder.Add(firstStartPoint);
+            startPointsBuilder.Add(secondStartPoint);
+            var startPointsInput = startPointsBuilder.Commit();
+            global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> startPoints;
+            global::_VL_Collections_.Collections.Spread._Operations_.Cons<global::Stride.Core.Mathematics.Vector2>(startPointsInput, out startPoints);
+            var endPointsBuilder = global::VL.Core.Utils.CollectionBuilders.GetBuilder<global::Stride.Core.Mathematics.Vector2>(default, 2);
+            endPointsBuilder.Add(firstEndPoint);
+            endPointsBuilder.Add(secondEndPoint);
+            var endPointsInput = endPointsBuilder.Commit();
+            global::VL.Lib.Collections.Spread<global::Stride.Core.Mathematics.Vector2> endPoints;
+            global::_VL_Collections_.Collections.Spread._Operations_.Cons<global::Stride.Core.Mathematics.Vector2>(endPointsInput, out endPoints);
             DrawActiveAxis_P __parentPatch__ = this;
             {
-                __pin_group_Input_In_RQPlD6QEq4tNctAcQeTBFy = out_slice;
-                __pin_group_Input_In_UQpB71lQ1UzOpQnJ3HDQSm = out_slice1;
-                __slot_TwNH8GiJsAAQVCLWwOnm7H = out_spread;
-                __slot_FNQorKGVDMZPeSFaeZIqdz = out_spread1;
+                __pin_group_Input_In_RQPlD6QEq4tNctAcQeTBFy = startPointsInput;
+                __pin_group_Input_In_UQpB71lQ1UzOpQnJ3HDQSm = endPointsInput;
+                __slot_TwNH8GiJsAAQVCLWwOnm7H = startPoints;
+                __slot_FNQorKGVDMZPeSFaeZIqdz = endPoints;
             }
             
             return __parentPatch__;

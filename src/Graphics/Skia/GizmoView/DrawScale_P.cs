@@ -83,16 +83,16 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             RuntimeHelpers.EnsureSufficientExecutionStack();
             // The static preset spread is assigned by reference, not copied; it is kept as it is
             // in the instance slot.
-            var slot_0 = __slot_IWY4D3YeEwkQA32SavK4ZI;
-            var gen_node_pp0 = slot_0;
-            var outputCache_0 = __slot_B6t63oQibAvPwWYclSSkLN;
+            var presetAnchors = __slot_IWY4D3YeEwkQA32SavK4ZI;
+            var anchorsInput = presetAnchors;
+            var anchors = __slot_B6t63oQibAvPwWYclSSkLN;
             do
             {
-                outputCache_0 = gen_node_pp0;
+                anchors = anchorsInput;
             }
             while (false);
             var node = this;
-            __slot_B6t63oQibAvPwWYclSSkLN = outputCache_0;
+            __slot_B6t63oQibAvPwWYclSSkLN = anchors;
             return node;
         }
 
@@ -287,7 +287,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia.GizmoView
             {
                 "__slot_B6t63oQibAvPwWYclSSkLN" => __slot_B6t63oQibAvPwWYclSSkLN
                 , "__if_P8qSlx6ZwnkPkrolqcZe5u" => __if_P8qSlx6ZwnkPkrolqcZe5u
-                , _ => (object)null
+                , _ => null
             };
         }
 
