@@ -160,16 +160,16 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
             // Throws InsufficientExecutionStackException before deep or recursive node creation
             // could overflow the stack.
             System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-            var __c0 = Node_Context;
+            var context = Node_Context;
             // Null until the first Update. The first immutable Update therefore always sees a
             // change and returns a new instance.
             this.__pin_group_Input_In_Hd1UPzGvarrOXQEfU1LgHJ = null;
             // Each child gets a sub-context keyed by its persistent id, so its identity stays
             // stable across recompiles.
-            this.__p_AyWNRbTO1uqMqYivXfpZcw = _VL_Skia_.IO.Mouse.MouseState_P.Create(__c0.CreateSubContext("H6rm2cLj0UALqDyqHSchls","AyNECyLV0luJnKzuZzsTtw"));
-            this.__p_NZdGzzG2KMmObRslhUDPCw = GizmoControls_P.Create(__c0.CreateSubContext("H6rm2cLj0UALqDyqHSchls","NZrHhhC5MPtKrQrzhLMZQo"));
-            this.__p_J7wz0dsy2JuQGG42vsCyUO = PointEditorControls_P.Create(__c0.CreateSubContext("H6rm2cLj0UALqDyqHSchls","J7ap7teq5CdRHQ41trSoPW"));
-            this.__p_G1RoDQa7NStLS6kCnaEdUT = IsLeftDoubleClick_P.Create(__c0.CreateSubContext("H6rm2cLj0UALqDyqHSchls","G1DaTNn9FFiGZ6kNpiMaDQ"));
+            this.__p_AyWNRbTO1uqMqYivXfpZcw = _VL_Skia_.IO.Mouse.MouseState_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls","AyNECyLV0luJnKzuZzsTtw"));
+            this.__p_NZdGzzG2KMmObRslhUDPCw = GizmoControls_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls","NZrHhhC5MPtKrQrzhLMZQo"));
+            this.__p_J7wz0dsy2JuQGG42vsCyUO = PointEditorControls_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls","J7ap7teq5CdRHQ41trSoPW"));
+            this.__p_G1RoDQa7NStLS6kCnaEdUT = IsLeftDoubleClick_P.Create(context.CreateSubContext("H6rm2cLj0UALqDyqHSchls","G1DaTNn9FFiGZ6kNpiMaDQ"));
             return this;
         }
 

@@ -9,7 +9,7 @@ namespace _VL_EditingFramework_Skia_.Graphics.Skia
     [VL.AppServices.CompilerServices.ElementAttribute(DocumentId = "H6rm2cLj0UALqDyqHSchls", PersistentId = "DIVCp4bjwiMD3XRh9Jm2gw", Name = "VL.EditingFramework.SkiaApplication")]
     [VL.Core.CompilerServices.NameAttribute("VL.EditingFramework.SkiaApplication")]
     [VL.Core.Import.CategoryAttribute("Graphics.Skia")]
-    [VL.Core.Import.Smell((VL.Core.SymbolSmell)8)]
+    [VL.Core.Import.Smell(VL.Core.SymbolSmell.Internal)]
     public sealed class VL_EditingFramework_SkiaApplication_P: PatchedObject<VL_EditingFramework_SkiaApplication_P> , global::System.IDisposable
     {
         
